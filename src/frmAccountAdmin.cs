@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using ralnebex=InteropsHandler;
 
-using VpnAdmin;
-using RDAdmin;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using System.Security.Principal;

@@ -1,0 +1,7 @@
+namespace WinAppConfigAdmin
+{
+	// placeholder, being written
+	public class frmGatewayDBSetings : System.Windows.Forms.Form
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace WinAppConfigAdmin
+{
+	// placeholder, being written
+	public class frmRecoveryConfig : System.Windows.Forms.Form
+	{
+	}
+}

@@ -4,7 +4,6 @@ namespace WinAppConfigAdmin
 {
     public partial class IwinExchange : UserControl
     {
-        private bool _bDMA;
         private string _strExchangeName;
 
         public IwinExchange()
@@ -13,18 +12,18 @@ namespace WinAppConfigAdmin
         }
 
         /// <summary>
-        /// Only stores the flag; setting it checks neither radio button, and nothing in this
-        /// control reads it back.
+        /// Setting it checks rdbDMA (true) or rdbOneTouch (false); reading it tells whether
+        /// rdbDMA is checked.
         /// </summary>
         public bool bDMA
         {
             set
             {
-                _bDMA = value;
+                rdbDMA.Checked = value; rdbOneTouch.Checked = !value;
             }
             get
             {
-                return _bDMA;
+                return rdbDMA.Checked;
             }
         }
 
@@ -33,6 +32,7 @@ namespace WinAppConfigAdmin
             set
             {
                 _strExchangeName = value;
+                lblExch.Text = value;
             }
             get
             {

@@ -350,7 +350,13 @@ namespace WinAppConfigAdmin
 				   SqlCommand MGcmdExceQuery=new SqlCommand();
 				   strMGSQL="Delete from tbl_UnitConversion  where ConversionClass = @ConversionClass";
 				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionClass", txtConvertClass.Text.Trim());
+				   // The factor is sent as text, so the database does the conversion and rejects
+				   // bad numbers, which the catch reports; this happens before the delete, so a
+				   // refused factor leaves the stored entry as it was.
+				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionFactor", txtConvertFactor.Text);
 				   MGcmdExceQuery.Connection=MGConObject;
+				   MGcmdExceQuery.CommandText="select convert(numeric(18,4), @ConversionFactor)";
+				   MGcmdExceQuery.ExecuteNonQuery();
 				   MGcmdExceQuery.CommandText=strMGSQL;
 				   MGcmdExceQuery.ExecuteNonQuery();
 						   
@@ -361,9 +367,6 @@ namespace WinAppConfigAdmin
 				   // must not be cleared in between. Values are taken by column position.
 				   strMGSQL="Insert into tbl_UnitConversion Values (@ConversionClass,@ConversionUnit,@ConversionFactor)";
 				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionUnit", txtConvertUnit.Text.Trim());
-				   // The factor is sent as text, so the database does the conversion and rejects
-				   // bad numbers, which the catch reports.
-				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionFactor", txtConvertFactor.Text);
 				   MGcmdExceQuery.CommandText=strMGSQL;
 				   SqlDataReader MGdr=MGcmdExceQuery.ExecuteReader();
 				   MessageBox.Show("Updation Sucessful ","Conversion Factor");

@@ -50,7 +50,7 @@ namespace WinAppConfigAdmin
 		/// These tables are static, so every open instance of this form shares them. htbInsertItems
 		/// is keyed by symbol and holds what the class should map to once saved; htbDeletedItems
 		/// holds what Update will remove; htbSelectedItems holds the latest search results. Each
-		/// value is an ArrayList of "symbol,col2,col1" strings built from the select lists.
+		/// value is an ArrayList of "symbol,token,segment" strings built from the select lists.
 		/// </summary>
 		public static Hashtable htbInsertItems = new Hashtable();
 		public static Hashtable htbDeletedItems = new Hashtable();
@@ -478,7 +478,7 @@ namespace WinAppConfigAdmin
 					htbSelectedItems.Clear();
 					while(objSqlReader.Read())
 					{
-						string strData = objSqlReader.GetSqlValue(0).ToString().Trim()+","+objSqlReader.GetSqlValue(2)+","+objSqlReader.GetSqlValue(1);
+						string strData = objSqlReader.GetSqlValue(0).ToString().Trim()+","+objSqlReader.GetSqlValue(1)+","+objSqlReader.GetSqlValue(2);
 						addarrayList(objSqlReader.GetSqlValue(0).ToString().Trim(),strData,htbSelectedItems);
 						// Existing entries are not cleared here; the callers clear the list
 						// beforehand.
@@ -545,7 +545,7 @@ namespace WinAppConfigAdmin
 			SqlDataReader objSqlReader  = objMGSqlComm.ExecuteReader();
 			while(objSqlReader.Read())
 			{
-				string strData = objSqlReader.GetSqlValue(0).ToString().Trim()+","+objSqlReader.GetSqlValue(2)+","+objSqlReader.GetSqlValue(1);
+				string strData = objSqlReader.GetSqlValue(0).ToString().Trim()+","+objSqlReader.GetSqlValue(1)+","+objSqlReader.GetSqlValue(2);
 				// A symbol can come back on several rows, for example once per segment, so each
 				// key keeps a list of rows. The list box still shows the symbol only once.
 				addarrayList(objSqlReader.GetSqlValue(0).ToString().Trim(),strData,htbInsertItems);

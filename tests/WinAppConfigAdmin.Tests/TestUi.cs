@@ -129,6 +129,7 @@ namespace WinAppConfigAdmin.Tests
 		/// </summary>
 		public static DataTable Sql(string strSql, bool bManager = false, params object[] values)
 		{
+			Program.fnReadStartupConfig();
 			clsCommonFunction.fnReadConfigAdminFile();
 			string strConnection = bManager
 				? "Data Source=" + clsConstants.gsMGDBSet_OdinDBIPAddress + ";Initial Catalog=" + clsConstants.gsMGDBSet_OdinDBName + ";user id=" + clsConstants.gsMGDBSet_OdinDBUserId + ";password=" + clsConstants.gsMGDBSet_OdinDBPassword

@@ -975,12 +975,12 @@ namespace WinAppConfigAdmin
 
                             
                         }
-                        if (bUserSend)
-                            MessageBox.Show("All User Download Send Successfully.");
-                        else
-                            MessageBox.Show("No user found to download.");
                     }
                 }
+                if (bUserSend)
+                    MessageBox.Show("All User Download Send Successfully.");
+                else
+                    MessageBox.Show("No user found to download.");
             }
             catch (Exception exp)
             {

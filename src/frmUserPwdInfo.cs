@@ -1020,10 +1020,10 @@ namespace WinAppConfigAdmin
 				{
 					UStatus = 2;
 				}
-				// SelectedItem is null when no broadcast mode is chosen (SelectedIndex -1 after
-				// fnClearAll), and ToString then throws. "Refresh" is stored as -1 and "Online" as
-				// 0; each "N Sec" entry is stored as N seconds.
-				switch(cmbBoxBcastMode.SelectedItem.ToString().Trim())
+				// With no broadcast mode chosen (SelectedIndex -1 after fnClearAll) the interval
+				// stays 0. "Refresh" is stored as -1 and "Online" as 0; each "N Sec" entry is
+				// stored as N seconds.
+				switch(Convert.ToString(cmbBoxBcastMode.SelectedItem).Trim())
 				{
 					case "Refresh":
 						bcastInterval = -1 ;
@@ -1101,7 +1101,9 @@ namespace WinAppConfigAdmin
 				else
 				{
 					updateMobileValidation();//call method to update mobile no
-					// A failed interval update still reaches the success message on the next line.
+					if (!lobjSQLCommon.UpdateUserStatusInUserMaster(lblUserCode.Text.Trim(),UStatus))
+						MessageBox.Show("Unable To Update The Status Of User " + lblUserCode.Text.Trim(), sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
+					// A failed status or interval update still reaches the success message below.
 					if(!lobjSQLCommon.UpdateUserBcastTimeIntervalInUserMaster(lblUserCode.Text.Trim(),bcastInterval))
 					{
 						MessageBox.Show("Unable To Update The Broadcast Time Interval Of User " + lblUserCode.Text.Trim(), sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);

@@ -5,6 +5,7 @@ set -e
 cd "$(dirname "$0")/.."
 if ! rabbitmqctl -q status >/dev/null 2>&1; then
   RABBITMQ_NODE_IP_ADDRESS=127.0.0.1 rabbitmq-server -detached
+  for i in $(seq 1 60); do rabbitmqctl -q await_startup >/dev/null 2>&1 && break; sleep 1; done
   rabbitmqctl -q await_startup
 fi
 if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then

@@ -15,14 +15,17 @@ namespace WinAppConfigAdmin
 		public static void Main()
 		{
 			Application.EnableVisualStyles();
+			frmMDI frmMain;
 			try
 			{
-				Application.Run(fnCreateMainForm());
+				frmMain = fnCreateMainForm();
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show("Unable to read " + clsConstants.const_StartupConfig + " file.. " + ex.Message, clsConstants.const_XMLAdmin, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
+			Application.Run(frmMain);
 		}
 
 		/// <summary>

@@ -940,15 +940,16 @@ namespace WinAppConfigAdmin
 					}
 
 					// Whether the symbol is new or already in the table, its row data is replaced
-					// by the latest search rows and any pending delete for it is cancelled.
+					// by the latest search rows, or by the rows of its pending delete when the
+					// search did not bring it, and that pending delete is cancelled.
 					if(!htbInsertItems.Contains(strTemp))
 					{
-						this.fnUpdateHashTable(ref htbInsertItems,strTemp,htbSelectedItems[strTemp]);
+						this.fnUpdateHashTable(ref htbInsertItems,strTemp,htbSelectedItems[strTemp] ?? htbDeletedItems[strTemp]);
 						this.fnDeleteHashTable(ref htbDeletedItems,strTemp);
 					}
 					else
 					{
-						htbInsertItems[strTemp] = htbSelectedItems[strTemp];
+						htbInsertItems[strTemp] = htbSelectedItems[strTemp] ?? htbDeletedItems[strTemp];
 						this.fnDeleteHashTable(ref htbDeletedItems,strTemp);
 					}
 
@@ -1019,12 +1020,12 @@ namespace WinAppConfigAdmin
 
 					if(!htbInsertItems.Contains(strTemp))
 					{
-						this.fnUpdateHashTable(ref htbInsertItems,strTemp,htbSelectedItems[strTemp]);
+						this.fnUpdateHashTable(ref htbInsertItems,strTemp,htbSelectedItems[strTemp] ?? htbDeletedItems[strTemp]);
 						this.fnDeleteHashTable(ref htbDeletedItems,strTemp);
 					}
 					else
 					{
-						htbInsertItems[strTemp] = htbSelectedItems[strTemp];
+						htbInsertItems[strTemp] = htbSelectedItems[strTemp] ?? htbDeletedItems[strTemp];
 						this.fnDeleteHashTable(ref htbDeletedItems,strTemp);
 					}
 				}

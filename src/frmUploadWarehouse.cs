@@ -363,6 +363,8 @@ namespace WinAppConfigAdmin
 
 		private void frmUploadWarehouse_Load(object sender, System.EventArgs e)
 		{
+			// Saved before the config file is read, so Browse and Close can restore it on every path.
+			sToSetInitaiDirectory=Directory.GetCurrentDirectory();
 
     		//--Read Connection Settings Information
 			try
@@ -388,8 +390,6 @@ namespace WinAppConfigAdmin
 			{
 				MessageBox.Show(exp.Message, clsConstants.const_XMLAdmin);
 			}
-			// Saved after the config file has been read, and restored by Browse and Close.
-			sToSetInitaiDirectory=Directory.GetCurrentDirectory();
 		}
 
 	}

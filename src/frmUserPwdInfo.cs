@@ -902,9 +902,13 @@ namespace WinAppConfigAdmin
 				lblSessionId.Text=lstViewUserList.SelectedItems[0].SubItems[5].Text;
 				txtMobileNo.Text=lstViewUserList.SelectedItems[0].SubItems[8].Text.Trim();
 				if(lstViewUserList.SelectedItems[0].SubItems[7].Text.Trim() == "On") chkBoxMobileValid.Checked = true; else  chkBoxMobileValid.Checked= false;
+				rdBtnValidUser.Checked = false;
+				rdBtnSuspendUser.Checked = false;
+				rdBtnLockUser.Checked = false;
+				cmbBoxBcastMode.SelectedIndex = -1;
 				// Column 4 is the status text. When it is blank, the status radios and the
-				// broadcast combo keep their cleared state from fnClearAll, and Update then works
-				// with status 0 and the interval left at 0.
+				// broadcast combo stay cleared, and Update then works with status 0 and the
+				// interval left at 0.
 				if(lstViewUserList.SelectedItems[0].SubItems[4].Text.Trim()!="")
 				{
 					chkBoxResetPwd.Checked=false;

@@ -205,6 +205,30 @@ namespace WinAppConfigAdmin.Tests
 		}
 
 		[Fact]
+		public void UnitConvMappingKeepsASymbolRemovedAndAddedBackBeforeUpdate()
+		{
+			frmMDI frmMain = TestUi.OpenMain();
+			TestUi.Sql(strCleanup + " insert into tbl_UnitConversion values ('TSTEA', 'KG', 1)" +
+				" insert into tbl_UnitConversionSymbolMapping values ('TSTEA', 32, 7032, 'TSTES32') insert into tbl_UnitConversionSymbolMapping values ('TSTEA', 32, 7033, 'TSTET32')");
+			try
+			{
+				frmUnitConvMapping frm = TestUi.OpenChild<frmUnitConvMapping>(frmMain, "Unit Conversion Mapping");
+				fnChoose(TestUi.Find<ComboBox>(frm, "combBoxConversionClass"), "TSTEA");
+				Assert.Empty(fnClick(frm, "btnDeleteAll"));
+				ListBox lstLeft = TestUi.Find<ListBox>(frm, "lstBoxExistSymbols");
+				lstLeft.SetSelected(lstLeft.Items.IndexOf("TSTET32"), true);
+				Assert.Empty(fnClick(frm, "btnInsertSelected"));
+				Assert.Equal(new[] { "Updation Completed" }, fnClick(frm, "btnUpdate"));
+				Assert.Equal("TSTEA|32|7033|TSTET32", fnRows("select ConversionClass, nMarketSegmentId, nToken, sSymbol from tbl_UnitConversionSymbolMapping where sSymbol like 'TSTE%'"));
+			}
+			finally
+			{
+				frmMain.Dispose();
+				TestUi.Sql(strCleanup);
+			}
+		}
+
+		[Fact]
 		public void UnitConvMappingSearchesTheChosenExchangeAndSegmentOnly()
 		{
 			frmMDI frmMain = TestUi.OpenMain();
@@ -278,6 +302,26 @@ namespace WinAppConfigAdmin.Tests
 				frmMain.Dispose();
 				TestUi.Sql(strCleanup);
 				File.Delete(strFile);
+			}
+		}
+
+		[Fact]
+		public void UploadWarehouseClosesAfterConfigAdminCouldNotBeRead()
+		{
+			frmMDI frmMain = TestUi.OpenMain();
+			clsConstants.gsConfigAdmin_FileName = Path.Combine(Path.GetTempPath(), "tste_missing.xml");
+			try
+			{
+				List<string> lstMessages = new List<string>();
+				frmUploadWarehouse frm = TestUi.OpenChild<frmUploadWarehouse>(frmMain, "Upload Warehouse", lstMessages);
+				Assert.Equal(new[] { "Unable to read " + clsConstants.gsConfigAdmin_FileName + " file.." }, lstMessages);
+				Assert.Empty(fnClick(frm, "btnClose"));
+				Assert.True(frm.IsDisposed);
+			}
+			finally
+			{
+				frmMain.Dispose();
+				Program.fnReadStartupConfig();
 			}
 		}
 

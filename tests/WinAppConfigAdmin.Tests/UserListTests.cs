@@ -196,6 +196,19 @@ namespace WinAppConfigAdmin.Tests
 		}
 
 		[Fact]
+		public void ActivateUserActivatesADisabledRowClickedAfterAnActiveOne()
+		{
+			User("A");
+			User("B", 3);
+			frmUserPwdInfo frm = Open();
+			Click(frm, "rdBtnallusers");
+			Pick(frm, "A");
+			Pick(frm, "B");
+			Assert.Equal(new[] { "User Activated  Successfully." }, Click(frm, "btnActivateUser"));
+			Assert.Equal(0, Db("Status", "B"));
+		}
+
+		[Fact]
 		public void LogoffLogoffAllAndActiveStreamSendTheirMessages()
 		{
 			User("A", 0, 0, -1, true);

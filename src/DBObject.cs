@@ -39,5 +39,11 @@ namespace WinAppConfigAdmin
 			oCommand.Parameters.Clear();
 			return oDS;
 		}
+
+		public void DBDisconnect()
+		{
+			if (oConnection != null)
+				oConnection.Close();
+		}
 	}
 }

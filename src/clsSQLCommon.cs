@@ -217,7 +217,7 @@ namespace WinAppConfigAdmin
         {
             try
             {
-                if (MGConObject.State != ConnectionState.Open)
+                if (MGConObject == null || MGConObject.State != ConnectionState.Open)
                     OpenDBConnections();
 
                 string sSQL = "stp_InsertRecordGatewyCommonSettings";
@@ -261,6 +261,8 @@ namespace WinAppConfigAdmin
                 MGCommand1.Parameters.AddWithValue("@UserCode", UID ?? "");
                 // Execute Reader for persisting information.
                 SqlDataReader MGDBReader1 = MGCommand1.ExecuteReader();
+                MGDBReader1.Close();
+                CloseDBConnection();
             }
             catch (Exception SQLEx)
             {
@@ -425,6 +427,8 @@ namespace WinAppConfigAdmin
                 {
                     nConnectedUserCount = 0; 
                 }
+                MGDBReader.Close();
+                CloseDBConnection();
                 return loListItems;
 
             }
@@ -703,8 +707,10 @@ namespace WinAppConfigAdmin
                 {                    
                     byte[] msg = new byte[1460];
                     msg = System.Text.Encoding.ASCII.GetBytes(sGenericMessageNew);
-                    bSendDataToQueue(msg);
-                    sErrMsg = "User Download Send Successfully.";
+                    if (bSendDataToQueue(msg))
+                        sErrMsg = "User Download Send Successfully.";
+                    else
+                        sErrMsg = "Unable To Send User Download.";
                 }
             }
             catch (Exception exp)
@@ -737,8 +743,10 @@ namespace WinAppConfigAdmin
 
             if (bOpenQueue())
             {
-                bSendDataToQueue(msg);
-                MessageBox.Show("Message sent Successfully");
+                if (bSendDataToQueue(msg))
+                    MessageBox.Show("Message sent Successfully");
+                else
+                    MessageBox.Show("Unable To Send The Message", sMsgCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             return true;
@@ -969,7 +977,9 @@ namespace WinAppConfigAdmin
                                 {
                                     byte[] msg = new byte[1460];
                                     msg = System.Text.Encoding.ASCII.GetBytes(sGenericMessageNew);
-                                    bSendDataToQueue(msg);
+                                    // A failed send ends the run here, and the catch shows why.
+                                    if (!bSendDataToQueue(msg))
+                                        throw new Exception("Unable To Send User Download For UserId : " + sUserId);
                                 }
                             }
 

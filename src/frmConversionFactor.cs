@@ -54,6 +54,9 @@ namespace WinAppConfigAdmin
 				{
 					components.Dispose();
 				}
+				// The window's close box closes no connection, so it is closed here.
+				if(MGConObject != null)
+					MGConObject.Close();
 			}
 			base.Dispose( disposing );
 		}	
@@ -327,6 +330,7 @@ namespace WinAppConfigAdmin
 		#region btnUpdate_Click
 		private void btnUpdate_Click(object sender, System.EventArgs e)
 		{
+			SqlTransaction MGTransObject=null;
 			try
 			{
 				//checking if any of the fields is null or not
@@ -350,13 +354,11 @@ namespace WinAppConfigAdmin
 				   SqlCommand MGcmdExceQuery=new SqlCommand();
 				   strMGSQL="Delete from tbl_UnitConversion  where ConversionClass = @ConversionClass";
 				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionClass", txtConvertClass.Text.Trim());
-				   // The factor is sent as text, so the database does the conversion and rejects
-				   // bad numbers, which the catch reports; this happens before the delete, so a
-				   // refused factor leaves the stored entry as it was.
-				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionFactor", txtConvertFactor.Text);
 				   MGcmdExceQuery.Connection=MGConObject;
-				   MGcmdExceQuery.CommandText="select convert(numeric(18,4), @ConversionFactor)";
-				   MGcmdExceQuery.ExecuteNonQuery();
+				   // The delete and the insert run in one transaction, so an insert that fails
+				   // leaves the stored entry as it was.
+				   MGTransObject=MGConObject.BeginTransaction();
+				   MGcmdExceQuery.Transaction=MGTransObject;
 				   MGcmdExceQuery.CommandText=strMGSQL;
 				   MGcmdExceQuery.ExecuteNonQuery();
 						   
@@ -367,10 +369,14 @@ namespace WinAppConfigAdmin
 				   // must not be cleared in between. Values are taken by column position.
 				   strMGSQL="Insert into tbl_UnitConversion Values (@ConversionClass,@ConversionUnit,@ConversionFactor)";
 				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionUnit", txtConvertUnit.Text.Trim());
+				   // The factor is sent as text, so the database does the conversion and rejects
+				   // bad numbers, which the catch reports.
+				   MGcmdExceQuery.Parameters.AddWithValue("@ConversionFactor", txtConvertFactor.Text);
 				   MGcmdExceQuery.CommandText=strMGSQL;
 				   SqlDataReader MGdr=MGcmdExceQuery.ExecuteReader();
-				   MessageBox.Show("Updation Sucessful ","Conversion Factor");
 				   MGdr.Close();
+				   MGTransObject.Commit();
+				   MessageBox.Show("Updation Sucessful ","Conversion Factor");
 				   // The list is rebuilt so that index 0 is always "New Entry" and the stored
 				   // classes follow it.
 				   combConvClass.Items.Clear();
@@ -384,6 +390,9 @@ namespace WinAppConfigAdmin
 			}
 			catch(Exception ex)
 			{
+				// A failed delete or insert is rolled back before the message shows.
+				if(MGTransObject!=null && MGTransObject.Connection!=null)
+					MGTransObject.Rollback();
 				MessageBox.Show("Exception Occurred " +Convert.ToString(ex));
 			}
 		}
@@ -399,30 +408,36 @@ namespace WinAppConfigAdmin
 		#region btnDelete_Click
 		private void btnDelete_Click(object sender, System.EventArgs e)
 		{
-			txtConvertUnit.Enabled =false;
-			txtConvertFactor.Enabled =false;
-			SqlCommand MGcmdExceQuery=new SqlCommand();
-			txtConvertClass.Enabled=true;
-			// Only an existing class chosen in the list can be deleted; FillDetails has put its
-			// name in the class box.
-			if(combConvClass.SelectedIndex > 0)
+			try
 			{
-				strMGSQL="Delete from tbl_UnitConversion Where ConversionClass= @ConversionClass" ;
-				MGcmdExceQuery.Parameters.AddWithValue("@ConversionClass", txtConvertClass.Text);
-				MGcmdExceQuery.Connection=MGConObject;
-				MGcmdExceQuery.CommandText=strMGSQL;
-				MGcmdExceQuery.ExecuteNonQuery();
-				MessageBox.Show("Deletion Sucessful  ","Conversion Factor");			
+				txtConvertUnit.Enabled =false;
+				txtConvertFactor.Enabled =false;
+				SqlCommand MGcmdExceQuery=new SqlCommand();
+				txtConvertClass.Enabled=true;
+				// Only an existing class chosen in the list can be deleted; FillDetails has put its
+				// name in the class box.
+				if(combConvClass.SelectedIndex > 0)
+				{
+					strMGSQL="Delete from tbl_UnitConversion Where ConversionClass= @ConversionClass" ;
+					MGcmdExceQuery.Parameters.AddWithValue("@ConversionClass", txtConvertClass.Text);
+					MGcmdExceQuery.Connection=MGConObject;
+					MGcmdExceQuery.CommandText=strMGSQL;
+					MGcmdExceQuery.ExecuteNonQuery();
+					MessageBox.Show("Deletion Sucessful  ","Conversion Factor");			
+				}
+				else
+					MessageBox.Show("Cannot Delete an Invalid Record ", "Conversion Factor", MessageBoxButtons.OK ,MessageBoxIcon.Exclamation);
+				clearFilelds();
+				// The unit and factor boxes were disabled above; clearFilelds enables them again.
+				combConvClass.Items.Clear();
+				combConvClass.Items.Insert(0,"New Entry");
+				PopulateCombBox();
+				combConvClass.SelectedIndex=0;
 			}
-			else
-				MessageBox.Show("Cannot Delete an Invalid Record ", "Conversion Factor", MessageBoxButtons.OK ,MessageBoxIcon.Exclamation);
-			clearFilelds();
-			// The unit and factor boxes were disabled above; clearFilelds enables them again.
-			combConvClass.Items.Clear();
-			combConvClass.Items.Insert(0,"New Entry");
-			PopulateCombBox();
-			combConvClass.SelectedIndex=0;
-			
+			catch(Exception ex)
+			{
+				MessageBox.Show("Exception Occurred " +Convert.ToString(ex));
+			}
 		}
 		#endregion
 

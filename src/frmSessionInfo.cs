@@ -50,6 +50,9 @@ namespace WinAppConfigAdmin
 				{
 					components.Dispose();
 				}
+				// The connection GetDBData opened is kept for the form's life and closed here.
+				if (oOCDBObject != null)
+					oOCDBObject.DBDisconnect();
 			}
 			base.Dispose( disposing );
 		}

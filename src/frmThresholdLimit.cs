@@ -97,9 +97,9 @@ namespace WinAppConfigAdmin
             try
             {
                 nonNumericDataEntered = false;
-                // Top-row digits, keypad digits and Backspace pass; any other key code marks the
-                // press to be swallowed in KeyPress.
-                if (e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9)
+                // Top-row digits, keypad digits and Backspace pass; any other key code, or a
+                // top-row digit with Shift (a symbol), marks the press to be swallowed in KeyPress.
+                if (e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9 || e.Shift)
                 {
                     if (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9)
                     {

@@ -75,6 +75,8 @@ namespace WinAppConfigAdmin
 				{
 					components.Dispose();
 				}
+				// The window's close box closes no connection, so it is closed here.
+				CloseDBConnection();
 			}
 			base.Dispose( disposing );
 		}
@@ -549,8 +551,8 @@ namespace WinAppConfigAdmin
 				// A symbol can come back on several rows, for example once per segment, so each
 				// key keeps a list of rows. The list box still shows the symbol only once.
 				addarrayList(objSqlReader.GetSqlValue(0).ToString().Trim(),strData,htbInsertItems);
-				if(!lstBoxSelectedItems.Items.Contains(objSqlReader.GetSqlValue(0).ToString()))
-				lstBoxSelectedItems.Items.Add(objSqlReader.GetSqlValue(0).ToString());
+				if(!lstBoxSelectedItems.Items.Contains(objSqlReader.GetSqlValue(0).ToString().Trim()))
+				lstBoxSelectedItems.Items.Add(objSqlReader.GetSqlValue(0).ToString().Trim());
 			}
 			objSqlReader.Close();
 			// The shared command is left with no connection. Every later use assigns MGConObject
@@ -621,6 +623,7 @@ namespace WinAppConfigAdmin
 			catch(Exception ex)
 			{
 				MessageBox.Show(ex.Message,clsConstants.const_XMLAdmin);
+				return;
 			}
 			try
 			{

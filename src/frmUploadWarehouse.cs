@@ -20,6 +20,7 @@ namespace WinAppConfigAdmin
 		private System.Windows.Forms.Label lblUploadStatus;
 		public string sWarehouseUploadfile;
 		private System.Data.SqlClient.SqlConnection MGConObject;
+		private System.Data.SqlClient.SqlTransaction MGTransObject;
 		private System.Windows.Forms.Label lblProgress;
 		private System.Windows.Forms.Label lblNoOfRecords;
 		/// <summary>
@@ -195,12 +196,13 @@ namespace WinAppConfigAdmin
 			}
 			return true;
 		}
-		public void deleteDBTables()
+		public bool deleteDBTables()
 		{
 			try
 			{
 				//Deleting the old Warehouse information 
 				SqlCommand MGCmdExecQuery=new SqlCommand();
+				MGCmdExecQuery.Transaction = MGTransObject;
 				MGCmdExecQuery.CommandText = "Delete from tbl_WarehouseLocInfo ";
 				MGCmdExecQuery.Connection = MGConObject;
 				MGCmdExecQuery.ExecuteNonQuery();
@@ -211,7 +213,9 @@ namespace WinAppConfigAdmin
 			catch(Exception ex)
 			{
 				MessageBox.Show("Exception Occurred " +Convert.ToString(ex),"OdinConnect Admin");
+				return false;
 			}
+			return true;
 		}
 
 		
@@ -243,14 +247,18 @@ namespace WinAppConfigAdmin
 								MessageBox.Show("Not able to connect to database","OdinConnect Admin");
 								return;
 							}
-						// Old rows are deleted before the file is checked, so a file with a bad
-						// first line still leaves both tables empty.
-						deleteDBTables();						
+						// Old rows are deleted before the file is checked, in the transaction that
+						// loads the file; only a completed upload commits it, so a refused or failed
+						// upload leaves the old rows as they were.
+						MGTransObject = MGConObject.BeginTransaction();
+						if(!deleteDBTables())
+							return;
 						// read the first line containing the warehouse information				
 						arrYears = sFileRecord.Split('|') ;						
 						SqlCommand MGCmdExecQuery=new SqlCommand();
+						MGCmdExecQuery.Transaction = MGTransObject;
 						// The first line must hold exactly three pipe-separated fields; any other
-						// count rejects the whole file, and the tables stay empty.
+						// count rejects the whole file.
 						if(arrYears.Length==3)
 							{
 								strSQL="exec stp_InsertUpdateWarehouseLocInfo @p0,@p1,@p2";
@@ -311,14 +319,23 @@ namespace WinAppConfigAdmin
 							}
 							sFileRecord = myFile.ReadLine();
 						}
+						MGTransObject.Commit();
 						lblProgress.Text="Upload Completed ";
-						// Reached only when the loop completes; an exception or the invalid-file
-						// return leaves the connection and the reader open.
 						CloseDBConnection();
 					}  
 					catch(Exception ex)
 					{
 						MessageBox.Show("Exception Occurred " + Convert.ToString(ex));
+					}
+					finally
+					{
+						// On every path: an upload that did not commit is rolled back, and the
+						// connection and the file are closed.
+						if(MGTransObject != null && MGTransObject.Connection != null)
+							MGTransObject.Rollback();
+						if(MGConObject != null)
+							CloseDBConnection();
+						myFile.Close();
 					}
 				}
 				else

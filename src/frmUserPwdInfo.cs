@@ -62,6 +62,9 @@ namespace WinAppConfigAdmin
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label lblUserId;
 		public int getSelectedRow;
+		// The status of the clicked row (0 for a blank status); Update and Refill keep it when no
+		// status radio is checked.
+		private int nUserStatus = 0;
 		private System.Windows.Forms.Button btnActivateUser;
 		private System.Windows.Forms.Button button1;
 		private System.Windows.Forms.Button btnSessionInfo;
@@ -908,7 +911,8 @@ namespace WinAppConfigAdmin
 				cmbBoxBcastMode.SelectedIndex = -1;
 				// Column 4 is the status text. When it is blank, the status radios and the
 				// broadcast combo stay cleared, and Update then works with status 0 and the
-				// interval left at 0.
+				// interval left at 0. A Disabled row (status 3) has no radio either, and Update
+				// and Refill keep its status.
 				if(lstViewUserList.SelectedItems[0].SubItems[4].Text.Trim()!="")
 				{
 					chkBoxResetPwd.Checked=false;
@@ -983,12 +987,13 @@ namespace WinAppConfigAdmin
 				// select the same row again after a refresh. Convert.ToInt16 throws on text that
 				// is not a number in the Int16 range.
 				getSelectedRow = Convert.ToInt16(lstViewUserList.SelectedItems[0].SubItems[0].Text);
+				nUserStatus = status;
 			}
 		}
 
 		private void btnUpdate_Click(object sender, System.EventArgs e)
 		{
-			int UStatus = 0;
+			int UStatus = nUserStatus;
 			int bcastInterval = 0;
 			if(lblUserCode.Text=="")
 			{
@@ -1073,8 +1078,8 @@ namespace WinAppConfigAdmin
 						break;
 				}
 				// With a password reset, the steps run as a chain: status first, then the
-				// password, then the interval. A failure stops the later steps, except that a
-				// failed interval update still ends with the success message.
+				// password, then the interval. A failure stops the later steps and the success
+				// message.
 				if (chkBoxResetPwd.Checked)
 				{
 					// Mobile validation is written before the other updates and is not rolled back
@@ -1096,8 +1101,8 @@ namespace WinAppConfigAdmin
                             {
                                 MessageBox.Show("Unable To Update The Broadcast Time Interval Of User " + lblUserCode.Text.Trim(), sMsgCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
-
-                            MessageBox.Show("Password reset and status updation done successfully.", sMsgCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            else
+                                MessageBox.Show("Password reset and status updation done successfully.", sMsgCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             fnRefreshAction();
                         }
                     }
@@ -1105,14 +1110,16 @@ namespace WinAppConfigAdmin
 				else
 				{
 					updateMobileValidation();//call method to update mobile no
+					// A failed status update stops the interval update; either failure stops the
+					// success message.
 					if (!lobjSQLCommon.UpdateUserStatusInUserMaster(lblUserCode.Text.Trim(),UStatus))
 						MessageBox.Show("Unable To Update The Status Of User " + lblUserCode.Text.Trim(), sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
-					// A failed status or interval update still reaches the success message below.
-					if(!lobjSQLCommon.UpdateUserBcastTimeIntervalInUserMaster(lblUserCode.Text.Trim(),bcastInterval))
+					else if(!lobjSQLCommon.UpdateUserBcastTimeIntervalInUserMaster(lblUserCode.Text.Trim(),bcastInterval))
 					{
 						MessageBox.Show("Unable To Update The Broadcast Time Interval Of User " + lblUserCode.Text.Trim(), sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
 					}
-					MessageBox.Show("Updation Done Successfully",sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
+					else
+						MessageBox.Show("Updation Done Successfully",sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
 					fnRefreshAction();
 				}
 				try
@@ -1125,10 +1132,10 @@ namespace WinAppConfigAdmin
 				catch(Exception)
 				{
 					// Reached when the refreshed list no longer has that many rows, for example
-					// after the user drops out of a filtered view; the row one place earlier is
-					// tried instead.
+					// after the user drops out of a filtered view; the last row is selected
+					// instead, which is the row one place earlier when only that user dropped out.
 					if(lstViewUserList.Items.Count>0)
-						lstViewUserList.Items[getSelectedRow-2].Selected= true;
+						lstViewUserList.Items[lstViewUserList.Items.Count-1].Selected= true;
 				}
 			}
 		}
@@ -1167,6 +1174,7 @@ namespace WinAppConfigAdmin
 		private void fnClearAll()
 		{
 			lblUserCode.Text="";
+			lblUserId.Text="";
 			lblSessionId.Text="";
 			rdBtnValidUser.Checked = false;
 			rdBtnSuspendUser.Checked = false;
@@ -1273,7 +1281,7 @@ namespace WinAppConfigAdmin
 		{
 			Boolean status = false;
 			Boolean isTrue = true;
-			int UStatus = 0;
+			int UStatus = nUserStatus;
 			int Rperiod = 0;
 			if(rdBtnPrepaid.Checked.Equals(true))
 			{
@@ -1361,7 +1369,7 @@ namespace WinAppConfigAdmin
 		{
 			Boolean status = false;
 			Boolean isTrue = true;
-			int UStatus = 0;
+			int UStatus = nUserStatus;
 			int Rperiod = 0;
 			// When Postpaid is selected the period is not read and 0 is sent; status false marks
 			// the user as postpaid for SetUserExpiryDate.

@@ -207,7 +207,7 @@ sealed class Database : IDisposable
         return new Database(name, file);
     }
 
-    void Exec(string sql)
+    public void Exec(string sql)
     {
         if (raw.sqlite3_exec(db, sql) != raw.SQLITE_OK) throw SqliteError();
     }

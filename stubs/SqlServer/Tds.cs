@@ -1,5 +1,6 @@
 // A stand-in for SQL Server, used for running and testing here: this file speaks TDS 7.4 as the
-// client's SqlClient does (no encryption), reads batches and RPCs, and writes the results.
+// client's SqlClient does (no encryption), reads batches, RPCs and transaction requests, and
+// writes the results.
 using System.Buffers.Binary;
 using System.Net.Sockets;
 using System.Text;
@@ -44,6 +45,7 @@ sealed class TdsSession
                         Send(Results(items));
                         break;
                     case 0x06: Send(Done(0xFD, 0x20, 0, 0)); break;   // attention: acknowledged
+                    case 0x0E: Send(Transaction(msg)); break;
                     default: Send(Done(0xFD, 0, 0, 0)); break;
                 }
             }
@@ -164,6 +166,34 @@ sealed class TdsSession
     {
         w.B(0xE3); w.U16(1 + 1 + nv.Length + 1 + ov.Length); w.B(type);
         w.B((byte)nchars); w.Raw(nv); w.B((byte)ochars); w.Raw(ov);
+    }
+
+    // ---- transactions ----
+
+    long tranId;
+
+    /// <summary>A transaction manager request (SqlConnection.BeginTransaction, Commit, Rollback),
+    /// run as BEGIN, COMMIT or ROLLBACK on this session's database.</summary>
+    byte[] Transaction(byte[] m)
+    {
+        int request = BinaryPrimitives.ReadUInt16LittleEndian(m.AsSpan(Headers(m)));
+        var w = new W();
+        try
+        {
+            if (request is not (5 or 7 or 8)) throw new SqlError(8009, $"Transaction request {request} is not supported here.");
+            db.Exec(request == 5 ? "BEGIN" : request == 7 ? "COMMIT" : "ROLLBACK");
+            // ENVCHANGE 8 (begun: the new descriptor), 9 (committed) or 10 (rolled back: the old one)
+            var id = BitConverter.GetBytes(request == 5 ? ++tranId : tranId);
+            w.B(0xE3); w.U16(11); w.B((byte)(request == 5 ? 8 : request == 7 ? 9 : 10));
+            if (request == 5) { w.B(8); w.Raw(id); w.B(0); } else { w.B(0); w.B(8); w.Raw(id); }
+            w.Raw(Done(0xFD, 0, 0, 0));
+        }
+        catch (Exception e)
+        {
+            w.Error(e is SqlError se ? se.Number : 3902, e.Message, 16);
+            w.Raw(Done(0xFD, 0x02, 0, 0));
+        }
+        return w.ToArray();
     }
 
     // ---- RPC ----

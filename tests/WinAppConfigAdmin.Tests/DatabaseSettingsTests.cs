@@ -151,5 +151,15 @@ namespace WinAppConfigAdmin.Tests
 				frmMain.Dispose();
 			}
 		}
+
+		[Fact]
+		public void UserSegmentMappingOnlineUpdateReportsSendsThatFail()
+		{
+			System.Diagnostics.Process oProcess = TestUi.Run("queue");
+			string strOut = oProcess.StandardOutput.ReadToEnd();
+			string strErr = oProcess.StandardError.ReadToEnd();
+			Assert.True(oProcess.WaitForExit(60000));
+			Assert.True(Enumerable.Repeat("> Unable To Send The Message", 7).SequenceEqual(strOut.Split('\n').Where(l => l.StartsWith("> "))), strOut + strErr);
+		}
 	}
 }

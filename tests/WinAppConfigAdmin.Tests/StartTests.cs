@@ -32,7 +32,7 @@ namespace WinAppConfigAdmin.Tests
 		[InlineData("close")]
 		public void ExitAndCloseAnsweredYesEndTheProgramWithCode100(string strHow)
 		{
-			Process oProcess = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "WinAppConfigAdmin.Tests.exe") + "\" " + strHow) { UseShellExecute = false, RedirectStandardError = true });
+			Process oProcess = TestUi.Run(strHow);
 			string strErr = oProcess.StandardError.ReadToEnd();
 			Assert.True(oProcess.WaitForExit(60000));
 			Assert.True(100 == oProcess.ExitCode, strErr);

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Messaging;
 using System.Reflection;
@@ -21,12 +23,32 @@ namespace WinAppConfigAdmin.Tests
 	{
 		/// <summary>
 		/// "exit" or "close": the program's main window asked to end, answered Yes (exit code 100).
+		/// "queue": User Segment Mapping's Update Online with the queue named on a machine that is
+		/// not there; each message box text is written out as a line starting with "> ".
 		/// </summary>
 		public static int Main(string[] args)
 		{
 			frmMDI frmMain = OpenMain();
+			if (args[0] == "queue")
+			{
+				IwinMarketSettings frm = OpenChild<IwinMarketSettings>(frmMain, "User Segment Mapping");
+				clsConstants.QUEUEPATH = @"nohost\private$\ocadmin";
+				foreach (string strText in Answer(DialogResult.OK, () => Find<Button>(frm, "btnUpdateOnline").PerformClick()))
+					Console.WriteLine("> " + strText);
+				// A failed send poisons the queue client for the rest of the process, so this runs
+				// apart from the other tests; its client thread keeps the process from ending.
+				Environment.Exit(0);
+			}
 			Answer(DialogResult.Yes, () => { if (args[0] == "exit") Menu(frmMain, "Exit").PerformClick(); else frmMain.Close(); });
 			return 0;
+		}
+
+		/// <summary>
+		/// Starts this test program as a separate process (see Main).
+		/// </summary>
+		public static Process Run(string strHow)
+		{
+			return Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WinAppConfigAdmin.Tests.exe") + "\" " + strHow) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
 		}
 
 		public static frmMDI OpenMain()

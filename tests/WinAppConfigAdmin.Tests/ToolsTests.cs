@@ -283,19 +283,25 @@ namespace WinAppConfigAdmin.Tests
 		}
 
 		[Fact]
-		public void UploadWarehouseRefusesAFileWithAnotherFirstLineAndLeavesTheTablesEmpty()
+		public void UploadWarehouseRefusesAnotherFirstLineOrAnEmptyFileAndKeepsTheOldRows()
 		{
 			string strFile = Path.Combine(Path.GetTempPath(), "tste_warehouse.txt");
 			File.WriteAllText(strFile, "LOC1|NAME1\nA1|b1|c1|d1|e1\n");
 			frmMDI frmMain = TestUi.OpenMain();
 			TestUi.Sql(strCleanup + " insert into tbl_WarehouseLocInfo values ('OLD', '', '') insert into tbl_WarehouseLocDetails values (64, 'OLD', '', '', '', '')");
+			string strSql = "select sField1 from tbl_WarehouseLocInfo union all select sField1 from tbl_WarehouseLocDetails";
 			try
 			{
 				frmUploadWarehouse frm = TestUi.OpenChild<frmUploadWarehouse>(frmMain, "Upload Warehouse");
 				fnSet(frm, "txtFilePath", strFile);
 				Assert.Equal(new[] { "File Selected is an Invalid File" }, fnClick(frm, "btnUpload"));
 				Assert.Equal("", fnText(frm, "txtFilePath"));
-				Assert.Equal("", fnRows("select sField1 from tbl_WarehouseLocInfo union all select sField1 from tbl_WarehouseLocDetails"));
+				Assert.Equal("OLD;OLD", fnRows(strSql));
+
+				File.WriteAllText(strFile, "");
+				fnSet(frm, "txtFilePath", strFile);
+				Assert.Contains("NullReferenceException", fnClick(frm, "btnUpload").Single());
+				Assert.Equal("OLD;OLD", fnRows(strSql));
 			}
 			finally
 			{

@@ -127,6 +127,18 @@ namespace WinAppConfigAdmin.Tests
 			Click(frm, "btnRefresh");
 			Pick(frm, "C");
 			Assert.Equal(new[] { "Updation Done Successfully" }, Click(frm, "btnUpdate"));
+			// A Disabled user has no status radio; a password reset keeps the status.
+			User("D", 3);
+			Click(frm, "btnRefresh");
+			Pick(frm, "D");
+			TestUi.Find<CheckBox>(frm, "chkBoxResetPwd").Checked = true;
+			Assert.Equal(new[] { "Are you sure about password reset?", "Password reset and status updation done successfully." }, Click(frm, "btnUpdate"));
+			Assert.Equal(3, Db("Status", "D"));
+			// A pattern typed before Update leaves fewer rows than the clicked row's number.
+			Pick(frm, "D");
+			TestUi.Find<TextBox>(frm, "txtUCode").Text = p + "A";
+			Assert.Equal(new[] { "Updation Done Successfully" }, Click(frm, "btnUpdate"));
+			Assert.Equal(new[] { "A" }, Ids(frm));
 		}
 
 		[Theory]
@@ -220,6 +232,7 @@ namespace WinAppConfigAdmin.Tests
 			Pick(frm, "B");
 			Click(frm, "btnStream");
 			Click(frm, "btnLogoffAll");
+			Assert.Equal(new[] { "Please Select the Valid User Id" }, Click(frm, "btnLogoff"));
 			Assert.Equal(new[] { "|64=900|4=OCAdmin|397=" + p + "AC", "|64=900|4=OCAdmin|397=" + p + "BC|51=1", "|64=900|4=OCAdmin|397=" + p + "AC", "|64=900|4=OCAdmin|397=" + p + "BC" },
 				TestUi.DrainQueue().Where(m => m.Contains(p)));
 		}

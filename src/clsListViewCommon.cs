@@ -181,46 +181,46 @@ namespace WinAppConfigAdmin
             int[] sColWidths = new int[const_UserList_LstView_Col_Count];
             int[] sColAligns = new int[const_UserList_LstView_Col_Count];
 
-            sColHeads[0] = const_UserList_LstView_RowNo_STR;
-            sColHeads[1] = const_UserList_LstView_UserId_STR;
-            sColHeads[2] = const_UserList_LstView_UserCode_STR;
-            sColHeads[3] = const_UserList_LstView_UserName_STR;
-            sColHeads[4] = const_UserList_LstView_UserStatus_STR;
+            sColHeads[const_UserList_LstView_RowNo_IDX] = const_UserList_LstView_RowNo_STR;
+            sColHeads[const_UserList_LstView_UserId_IDX] = const_UserList_LstView_UserId_STR;
+            sColHeads[const_UserList_LstView_UserCode_IDX] = const_UserList_LstView_UserCode_STR;
+            sColHeads[const_UserList_LstView_UserName_IDX] = const_UserList_LstView_UserName_STR;
+            sColHeads[const_UserList_LstView_UserStatus_IDX] = const_UserList_LstView_UserStatus_STR;
             // Index 9 is assigned out of order here, but each entry lands at its own index, so
             // columns still appear in IDX order: last logon time shows after mobile number.
-            sColHeads[9] = const_UserList_LstView_LastLogonTime_STR;
-            sColHeads[5] = const_UserList_LstView_SessionId_STR;
-            sColHeads[6] = const_UserList_LstView_BcastTimeInterval_STR;
-            sColHeads[7] = const_UserList_LstView_MobileNoValidation_STR;
-            sColHeads[8] = const_UserList_LstView_MobileNo_STR;
+            sColHeads[const_UserList_LstView_LastLogonTime_IDX] = const_UserList_LstView_LastLogonTime_STR;
+            sColHeads[const_UserList_LstView_SessionId_IDX] = const_UserList_LstView_SessionId_STR;
+            sColHeads[const_UserList_LstView_BcastTimeInterval_IDX] = const_UserList_LstView_BcastTimeInterval_STR;
+            sColHeads[const_UserList_LstView_MoblieNoValidation_IDX] = const_UserList_LstView_MobileNoValidation_STR;
+            sColHeads[const_UserList_LstView_MobileNo_IDX] = const_UserList_LstView_MobileNo_STR;
           
             sColHeads[const_UserList_LstView_ExpiryDate_IDX] = const_UserList_LstView_ExpiryDate_STR;
             sColHeads[const_UserList_LstView_Connection_Mode_IDX] = const_UserList_LstView_ConnectedMode;
 
-            sColWidths[0] = const_UserList_LstView_RowNo_WIDTH;
-            sColWidths[1] = const_UserList_LstView_UserId_WIDTH;
-            sColWidths[2] = const_UserList_LstView_UserCode_WIDTH;
-            sColWidths[3] = const_UserList_LstView_UserName_WIDTH;
-            sColWidths[4] = const_UserList_LstView_UserStatus_WIDTH;
-            sColWidths[9] = const_UserList_LstView_LastLogonTime_WIDTH;
-            sColWidths[5] = const_UserList_LstView_SessionId_WIDTH;
-            sColWidths[6] = const_UserList_LstView_BcastTimeInterval_WIDTH;
-            sColWidths[7] = const_UserList_LstView_MoblieNoValidation_WIDTH;
-            sColWidths[8] = const_UserList_LstView_MobileNo_WIDTH;
+            sColWidths[const_UserList_LstView_RowNo_IDX] = const_UserList_LstView_RowNo_WIDTH;
+            sColWidths[const_UserList_LstView_UserId_IDX] = const_UserList_LstView_UserId_WIDTH;
+            sColWidths[const_UserList_LstView_UserCode_IDX] = const_UserList_LstView_UserCode_WIDTH;
+            sColWidths[const_UserList_LstView_UserName_IDX] = const_UserList_LstView_UserName_WIDTH;
+            sColWidths[const_UserList_LstView_UserStatus_IDX] = const_UserList_LstView_UserStatus_WIDTH;
+            sColWidths[const_UserList_LstView_LastLogonTime_IDX] = const_UserList_LstView_LastLogonTime_WIDTH;
+            sColWidths[const_UserList_LstView_SessionId_IDX] = const_UserList_LstView_SessionId_WIDTH;
+            sColWidths[const_UserList_LstView_BcastTimeInterval_IDX] = const_UserList_LstView_BcastTimeInterval_WIDTH;
+            sColWidths[const_UserList_LstView_MoblieNoValidation_IDX] = const_UserList_LstView_MoblieNoValidation_WIDTH;
+            sColWidths[const_UserList_LstView_MobileNo_IDX] = const_UserList_LstView_MobileNo_WIDTH;
            
             sColWidths[const_UserList_LstView_ExpiryDate_IDX] = const_UserList_LstView_ExpiryDate_WIDTH;
             sColWidths[const_UserList_LstView_Connection_Mode_IDX] = const_UserList_LstView_ConnectedMode_WIDTH;
 
-            sColAligns[0] = const_UserList_LstView_RowNo_Align;
-            sColAligns[1] = const_UserList_LstView_UserId_Align;
-            sColAligns[2] = const_UserList_LstView_UserCode_Align;
-            sColAligns[3] = const_UserList_LstView_UserName_Align;
-            sColAligns[4] = const_UserList_LstView_UserStatus_Align;
-            sColAligns[9] = const_UserList_LstView_LastLogonTime_Align;
-            sColAligns[5] = const_UserList_LstView_SessionId_Align;
-            sColAligns[6] = const_UserList_LstView_BcastTimeInterval_Align;
-            sColAligns[7] = const_UserList_LstView_MoblieNoValidation_Align;
-            sColAligns[8] = const_UserList_LstView_MobileNo_Align;
+            sColAligns[const_UserList_LstView_RowNo_IDX] = const_UserList_LstView_RowNo_Align;
+            sColAligns[const_UserList_LstView_UserId_IDX] = const_UserList_LstView_UserId_Align;
+            sColAligns[const_UserList_LstView_UserCode_IDX] = const_UserList_LstView_UserCode_Align;
+            sColAligns[const_UserList_LstView_UserName_IDX] = const_UserList_LstView_UserName_Align;
+            sColAligns[const_UserList_LstView_UserStatus_IDX] = const_UserList_LstView_UserStatus_Align;
+            sColAligns[const_UserList_LstView_LastLogonTime_IDX] = const_UserList_LstView_LastLogonTime_Align;
+            sColAligns[const_UserList_LstView_SessionId_IDX] = const_UserList_LstView_SessionId_Align;
+            sColAligns[const_UserList_LstView_BcastTimeInterval_IDX] = const_UserList_LstView_BcastTimeInterval_Align;
+            sColAligns[const_UserList_LstView_MoblieNoValidation_IDX] = const_UserList_LstView_MoblieNoValidation_Align;
+            sColAligns[const_UserList_LstView_MobileNo_IDX] = const_UserList_LstView_MobileNo_Align;
 
             sColAligns[const_UserList_LstView_ExpiryDate_IDX] = const_UserList_LstView_ExpiryDate_Align;
             sColAligns[const_UserList_LstView_Connection_Mode_IDX] = const_UserList_LstView_ConnectedMode_Align;

@@ -279,7 +279,7 @@ namespace WinAppConfigAdmin
             string sSQL = "select UserId,UserCode,UserPassword,Name,Status = case Status when 0 then 'Active' when 1 then 'Suspended' when 2 then 'Locked'" +
             "when 3 then 'Disabled'end ";
 
-                if (nGroupby == 1)
+                if (nGroupby == const_conn_users)
                     sSQL += ",convert(varchar(30),A.nLastLogonTime,121),";
                 else
                     sSQL += ",convert(varchar(30),dateadd(ss,LastLogonTime,'01/01/1980'),121),";
@@ -326,23 +326,23 @@ namespace WinAppConfigAdmin
                                                     "nLogonStatusCode != -1))" +
                        " A on UserId = A.sUserId ";
 
-            if ((nOrderBy == 1) && (nGroupby == 1))
+            if ((nOrderBy == const_Usercode) && (nGroupby == const_conn_users))
             {
                 sSQL += " where Len(A.sSessionId)>0 ";
                 sSQL = sSQL + srchStatus + "and UserId like @Pattern + '%' order by UserId ";
             }
 
-            if ((nOrderBy == 2) && (nGroupby == 1))
+            if ((nOrderBy == const_LastLogonTime) && (nGroupby == const_conn_users))
             {
                 sSQL += " where Len(A.sSessionId)>0 ";
                 sSQL = sSQL + srchStatus + " and UserId like @Pattern + '%'order by LastLogonTime desc";
             }
 
-            if ((nOrderBy == 1) && (nGroupby == 2))
+            if ((nOrderBy == const_Usercode) && (nGroupby == const_all_users))
             {
                 sSQL = sSQL + "where UserId like @Pattern + '%'" + srchStatus + "order by UserId  ";
             }
-            if ((nOrderBy == 2) && (nGroupby == 2))
+            if ((nOrderBy == const_LastLogonTime) && (nGroupby == const_all_users))
             {
                 sSQL = sSQL + "where UserId like @Pattern + '%' " + srchStatus + "order by LastLogonTime desc ";
             }
@@ -365,36 +365,36 @@ namespace WinAppConfigAdmin
                 while (MGDBReader.Read())
                 {
                     sUserData = null;
-                    sUserData = new string[12];
+                    sUserData = new string[clsListViewCommon.const_UserList_LstView_Col_Count];
                     // UserList
-                    sUserData[0] = nCount.ToString();
-                    sUserData[1] = MGDBReader.GetString(0).Trim();
-                    sUserData[2] = MGDBReader.GetString(1).Trim();
-                    sUserData[3] = MGDBReader.GetString(3).Trim();
-                    sUserData[4] = MGDBReader.GetValue(4).ToString();
+                    sUserData[clsListViewCommon.const_UserList_LstView_RowNo_IDX] = nCount.ToString();
+                    sUserData[clsListViewCommon.const_UserList_LstView_UserId_IDX] = MGDBReader.GetString(0).Trim();
+                    sUserData[clsListViewCommon.const_UserList_LstView_UserCode_IDX] = MGDBReader.GetString(1).Trim();
+                    sUserData[clsListViewCommon.const_UserList_LstView_UserName_IDX] = MGDBReader.GetString(3).Trim();
+                    sUserData[clsListViewCommon.const_UserList_LstView_UserStatus_IDX] = MGDBReader.GetValue(4).ToString();
                     if (MGDBReader.GetString(5) != "1980-01-01 00:00:00.000")
                     {
-                        sUserData[9] = MGDBReader.GetString(5);
+                        sUserData[clsListViewCommon.const_UserList_LstView_LastLogonTime_IDX] = MGDBReader.GetString(5);
                     }
                     else
                     {
-                        sUserData[9] = "";
+                        sUserData[clsListViewCommon.const_UserList_LstView_LastLogonTime_IDX] = "";
                     }
-                    sUserData[5] = MGDBReader.GetString(6);
-                    sUserData[6] = MGDBReader.GetSqlValue(7).ToString();
-                    sUserData[7] = MGDBReader.GetSqlValue(8).ToString();
-                    sUserData[8] = MGDBReader.GetSqlValue(9).ToString();
+                    sUserData[clsListViewCommon.const_UserList_LstView_SessionId_IDX] = MGDBReader.GetString(6);
+                    sUserData[clsListViewCommon.const_UserList_LstView_BcastTimeInterval_IDX] = MGDBReader.GetSqlValue(7).ToString();
+                    sUserData[clsListViewCommon.const_UserList_LstView_MoblieNoValidation_IDX] = MGDBReader.GetSqlValue(8).ToString();
+                    sUserData[clsListViewCommon.const_UserList_LstView_MobileNo_IDX] = MGDBReader.GetSqlValue(9).ToString();
                     string sss = MGDBReader.GetSqlValue(10).ToString();
                     
                     System.Diagnostics.Debug.WriteLine(sss);
                     if (MGDBReader.GetSqlValue(10).ToString().Equals("1979-12-31 23:59:59.000"))
-                        sUserData[10] = "NA";
+                        sUserData[clsListViewCommon.const_UserList_LstView_ExpiryDate_IDX] = "NA";
                     else
-                        sUserData[10] = MGDBReader.GetSqlValue(10).ToString();
+                        sUserData[clsListViewCommon.const_UserList_LstView_ExpiryDate_IDX] = MGDBReader.GetSqlValue(10).ToString();
 
-                    sUserData[11] = MGDBReader.GetSqlValue(11).ToString();
+                    sUserData[clsListViewCommon.const_UserList_LstView_Connection_Mode_IDX] = MGDBReader.GetSqlValue(11).ToString();
                     
-                    System.Diagnostics.Debug.WriteLine(sUserData[5]);
+                    System.Diagnostics.Debug.WriteLine(sUserData[clsListViewCommon.const_UserList_LstView_SessionId_IDX]);
                     loListItems.Add(sUserData);
 
                     nCount = nCount + 1;
@@ -811,22 +811,22 @@ namespace WinAppConfigAdmin
                 {
                     switch (dr["nMktSegmentId"].ToString())
                     {
-                        case "1":
+                        case clsConstants.NSE_EQ:
                             bNSEEQ_DMA = (bool)dr["nAllowValue"];
                             break;
-                        case "2":
+                        case clsConstants.NSE_DERIVATIVE:
                             bNSEDERV_DMA = (bool)dr["nAllowValue"];
                             break;
-                        case "3":
+                        case clsConstants.BSE_EQ:
                             bBSEEQ_DMA = (bool)dr["nAllowValue"];
                             break;
-                        case "4":
+                        case clsConstants.BSE_DERIVATIVE:
                             bBSEDERV_DMA = (bool)dr["nAllowValue"];
                             break;
-                        case "5":
+                        case clsConstants.MCX_FUT:
                             bMCX_DMA = (bool)dr["nAllowValue"];
                             break;
-                        case "7":
+                        case clsConstants.NCDEX_FAO:
                             bNCDEX_DMA = (bool)dr["nAllowValue"];
                             break;
                         case "11":

@@ -136,12 +136,12 @@ namespace WinAppConfigAdmin
                 // rejected by the range check.
                 if (txtThresholdLimit.Text.ToString() == "")
                 {
-                    MessageBox.Show("Threshold Limit Must be<= " + 1999999999 + " and >= " + 0, "ThresholdLimit", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Threshold Limit Must be<= " + clsConstants.nMaxThresholdLimit + " and >= " + clsConstants.nMinThresholdLimit, "ThresholdLimit", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                else if (Convert.ToInt64(txtThresholdLimit.Text.Trim().ToString()) > 1999999999 || Convert.ToInt64(txtThresholdLimit.Text.Trim().ToString()) < 0)
+                else if (Convert.ToInt64(txtThresholdLimit.Text.Trim().ToString()) > clsConstants.nMaxThresholdLimit || Convert.ToInt64(txtThresholdLimit.Text.Trim().ToString()) < clsConstants.nMinThresholdLimit)
                 {
-                    MessageBox.Show("Threshold Limit Must be <= " + 1999999999 + " and >= " + 0, "ThresholdLimit", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Threshold Limit Must be <= " + clsConstants.nMaxThresholdLimit + " and >= " + clsConstants.nMinThresholdLimit, "ThresholdLimit", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 // Delete then insert in one batch replaces any earlier limit, leaving one row per

@@ -572,21 +572,21 @@ namespace WinAppConfigAdmin
 			sReqMktSegID = "";
 			if ( rdBtnMCX.Checked )
 			{
-				if ( combBoxMktSegments.SelectedIndex == 0 ) sReqMktSegID += "32,";
-				if ( combBoxMktSegments.SelectedIndex == 1 ) sReqMktSegID += "16,";
+				if ( combBoxMktSegments.SelectedIndex == 0 ) sReqMktSegID += clsConstants.OMS_MCX_SPT + ",";
+				if ( combBoxMktSegments.SelectedIndex == 1 ) sReqMktSegID += clsConstants.OMS_MCX_FUT + ",";
 			}
 
 			if ( rdBtnNCDEX.Checked )
 			{
-				if ( combBoxMktSegments.SelectedIndex == 0 ) sReqMktSegID += "128,";
-				if ( combBoxMktSegments.SelectedIndex == 1 ) sReqMktSegID += "64,";
+				if ( combBoxMktSegments.SelectedIndex == 0 ) sReqMktSegID += clsConstants.OMS_NCDEX_SPOT + ",";
+				if ( combBoxMktSegments.SelectedIndex == 1 ) sReqMktSegID += clsConstants.OMS_NCDEX_FAO + ",";
 			}
 			
 			if ( rdBtnNSEEQ.Checked )
-				sReqMktSegID += "1,";
+				sReqMktSegID += clsConstants.OMS_NSE_EQ + ",";
 
 			if ( rdBtnBSEEQ.Checked )
-				sReqMktSegID += "8,";
+				sReqMktSegID += clsConstants.OMS_BSE_EQ + ",";
 
 			// Closes the trailing comma left by the codes above, so an empty selection still
 			// yields "in ( ' ')".

@@ -844,22 +844,22 @@ namespace WinAppConfigAdmin
 				// The third picks the set (1 = connected users, 2 = all users).
 				if(rdBtnUserCode.Checked && rdBtnconnusers.Checked)
 				{
-					rowdata = lobjSQLCommon.GetUserListRowData(ref count, 1, 1,stat,ustat);
+					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_Usercode, clsSQLCommon.const_conn_users,stat,ustat);
 				  		
 				}
 				if(rdBtnLastLogonTime.Checked && rdBtnconnusers.Checked)
 				{
-                    rowdata = lobjSQLCommon.GetUserListRowData(ref count, 2, 1,stat,ustat);
+                    rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_LastLogonTime, clsSQLCommon.const_conn_users,stat,ustat);
 				}
 				
 				if(rdBtnUserCode.Checked && rdBtnallusers.Checked)
 				{
-					rowdata = lobjSQLCommon.GetUserListRowData(ref count, 1, 2,stat,ustat);
+					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_Usercode, clsSQLCommon.const_all_users,stat,ustat);
 						
 				}
 				if(rdBtnLastLogonTime.Checked && rdBtnallusers.Checked)
 				{
-					rowdata = lobjSQLCommon.GetUserListRowData(ref count, 2, 2,stat,ustat);
+					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_LastLogonTime, clsSQLCommon.const_all_users,stat,ustat);
 				
 				}
                 // UserList only collects user codes when "Connected Users" is selected, so Logoff
@@ -874,7 +874,7 @@ namespace WinAppConfigAdmin
 						string[] temp= (string[]) rowdata[i];
 						// Column 2 of each row holds the user code; the same index is read back in
 						// lstViewUserList_Click.
-						string userCode=(string) temp[2];
+						string userCode=(string) temp[clsListViewCommon.const_UserList_LstView_UserCode_IDX];
 						UserList.Add(userCode);
 					}
 					clsListViewCommon.bfnAddRowData(lstViewUserList,(string []) rowdata[i]);
@@ -896,15 +896,15 @@ namespace WinAppConfigAdmin
 			{
 				// Column 10 holds "NA" when the user has no prepaid expiry; any other value marks
 				// the user as prepaid.
-				if(String.Compare(lstViewUserList.SelectedItems[0].SubItems[10].Text,"NA") != 0)
+				if(String.Compare(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_ExpiryDate_IDX].Text,"NA") != 0)
 				{
 					rdBtnPrepaid.Checked = true;
 				}
-				lblUserCode.Text=lstViewUserList.SelectedItems[0].SubItems[2].Text;
-				lblUserId.Text=lstViewUserList.SelectedItems[0].SubItems[1].Text;
-				lblSessionId.Text=lstViewUserList.SelectedItems[0].SubItems[5].Text;
-				txtMobileNo.Text=lstViewUserList.SelectedItems[0].SubItems[8].Text.Trim();
-				if(lstViewUserList.SelectedItems[0].SubItems[7].Text.Trim() == "On") chkBoxMobileValid.Checked = true; else  chkBoxMobileValid.Checked= false;
+				lblUserCode.Text=lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_UserCode_IDX].Text;
+				lblUserId.Text=lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_UserId_IDX].Text;
+				lblSessionId.Text=lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_SessionId_IDX].Text;
+				txtMobileNo.Text=lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_MobileNo_IDX].Text.Trim();
+				if(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_MoblieNoValidation_IDX].Text.Trim() == "On") chkBoxMobileValid.Checked = true; else  chkBoxMobileValid.Checked= false;
 				rdBtnValidUser.Checked = false;
 				rdBtnSuspendUser.Checked = false;
 				rdBtnLockUser.Checked = false;
@@ -913,80 +913,80 @@ namespace WinAppConfigAdmin
 				// broadcast combo stay cleared, and Update then works with status 0 and the
 				// interval left at 0. A Disabled row (status 3) has no radio either, and Update
 				// and Refill keep its status.
-				if(lstViewUserList.SelectedItems[0].SubItems[4].Text.Trim()!="")
+				if(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_UserStatus_IDX].Text.Trim()!="")
 				{
 					chkBoxResetPwd.Checked=false;
-					if(lstViewUserList.SelectedItems[0].SubItems[4].Text.Trim()== "Active") status = 0; 
-					if(lstViewUserList.SelectedItems[0].SubItems[4].Text.Trim()=="Suspended") status = 1; 
-					if(lstViewUserList.SelectedItems[0].SubItems[4].Text.Trim()=="Locked") status = 2; 
-					if(lstViewUserList.SelectedItems[0].SubItems[4].Text.Trim()=="Disabled") status = 3;
+					if(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_UserStatus_IDX].Text.Trim()== "Active") status = clsListViewCommon.const_ValidUser; 
+					if(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_UserStatus_IDX].Text.Trim()=="Suspended") status = clsListViewCommon.const_SuspendedUser; 
+					if(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_UserStatus_IDX].Text.Trim()=="Locked") status = clsListViewCommon.const_LockUser; 
+					if(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_UserStatus_IDX].Text.Trim()=="Disabled") status = clsListViewCommon.const_DisabledUser;
 					// Status 3 (Disabled) has no radio in grpBoxUserStatus, so for a disabled user
 					// no status radio is checked.
 					switch(status)
 					{
-						case 0:
+						case clsListViewCommon.const_ValidUser:
 							rdBtnValidUser.Checked=true;
 							break;
-						case 1:
+						case clsListViewCommon.const_SuspendedUser:
 							rdBtnSuspendUser.Checked=true;
 							break;
-						case 2:
+						case clsListViewCommon.const_LockUser:
 							rdBtnLockUser.Checked=true;
 							break;
 					}
 						
 					// Each broadcast text maps to its position in cmbBoxBcastMode.Items; this
 					// order must match the items list and the switch in btnUpdate_Click.
-					switch(lstViewUserList.SelectedItems[0].SubItems[6].Text.Trim())
+					switch(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_BcastTimeInterval_IDX].Text.Trim())
 					{
 						case "Refresh":
-							cmbBoxBcastMode.SelectedIndex = 0;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_Refresh;
 							break;
 						case "Online":
-							cmbBoxBcastMode.SelectedIndex = 1;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_Online;
 							break;
 						case "5 Sec":
-							cmbBoxBcastMode.SelectedIndex = 2;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_5Sec;
 							break;
 						case "10 Sec":
-							cmbBoxBcastMode.SelectedIndex = 3;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_10Sec;
 							break;
 						case "15 Sec":
-							cmbBoxBcastMode.SelectedIndex = 4;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_15Sec;
 							break;
 						case "20 Sec":
-							cmbBoxBcastMode.SelectedIndex = 5;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_20Sec;
 							break;
 						case "25 Sec":
-							cmbBoxBcastMode.SelectedIndex = 6;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_25Sec;
 							break;
 						case "30 Sec":
-							cmbBoxBcastMode.SelectedIndex = 7;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_30Sec;
 							break;
 						case "35 Sec":
-							cmbBoxBcastMode.SelectedIndex = 8;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_35Sec;
 							break;
 						case "40 Sec":
-							cmbBoxBcastMode.SelectedIndex = 9;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_40Sec;
 							break;
 						case "45 Sec":
-							cmbBoxBcastMode.SelectedIndex = 10;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_45Sec;
 							break;
 						case "50 Sec":
-							cmbBoxBcastMode.SelectedIndex = 11;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_50Sec;
 							break;
 						case "55 Sec":
-							cmbBoxBcastMode.SelectedIndex = 12;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_55Sec;
 							break;
 						case "60 Sec":
-							cmbBoxBcastMode.SelectedIndex = 13;
+							cmbBoxBcastMode.SelectedIndex = clsConstants.BcastModeIndex_60Sec;
 							break;
 					}
 				}
 				// Column 0 holds the row's 1-based serial number; btnUpdate_Click uses it to
 				// select the same row again after a refresh. Convert.ToInt16 throws on text that
 				// is not a number in the Int16 range.
-				getSelectedRow = Convert.ToInt16(lstViewUserList.SelectedItems[0].SubItems[0].Text);
+				getSelectedRow = Convert.ToInt16(lstViewUserList.SelectedItems[0].SubItems[clsListViewCommon.const_UserList_LstView_RowNo_IDX].Text);
 				nUserStatus = status;
 			}
 		}
@@ -1019,15 +1019,15 @@ namespace WinAppConfigAdmin
 				}
 				if(rdBtnValidUser.Checked)
 				{
-					UStatus = 0;
+					UStatus = clsListViewCommon.const_ValidUser;
 				}
 				if(rdBtnSuspendUser.Checked)
 				{
-					UStatus = 1;
+					UStatus = clsListViewCommon.const_SuspendedUser;
 				}
 				if(rdBtnLockUser.Checked)
 				{
-					UStatus = 2;
+					UStatus = clsListViewCommon.const_LockUser;
 				}
 				// With no broadcast mode chosen (SelectedIndex -1 after fnClearAll) the interval
 				// stays 0. "Refresh" is stored as -1 and "Online" as 0; each "N Sec" entry is
@@ -1148,14 +1148,14 @@ namespace WinAppConfigAdmin
 			string mobilenumber=txtMobileNo.Text.Trim();
 			if(chkBoxMobileValid.Checked)
 			{
-				if (!lobjSQLCommon.UpdateMobileNoValidation(lblUserCode.Text.Trim(), 1,mobilenumber)) 
+				if (!lobjSQLCommon.UpdateMobileNoValidation(lblUserCode.Text.Trim(), clsConstants.const_MobileNoValidationON,mobilenumber)) 
 				{
 					MessageBox.Show("Unable To Update Mobile Validaton "+ lblUserCode.Text.Trim(),sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
 				}
 			}
 			else
 			{
-				if (!lobjSQLCommon.UpdateMobileNoValidation(lblUserCode.Text.Trim(), 0,mobilenumber)) 
+				if (!lobjSQLCommon.UpdateMobileNoValidation(lblUserCode.Text.Trim(), clsConstants.const_MobileNoValidationOFF,mobilenumber)) 
 				{
 					MessageBox.Show("Unable To Update Mobile Validaton "+ lblUserCode.Text.Trim(),sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
 				}
@@ -1323,15 +1323,15 @@ namespace WinAppConfigAdmin
 				lobjSQLCommon.GenerateConnectionString();
 				if(rdBtnValidUser.Checked)
 				{
-					UStatus = 0;
+					UStatus = clsListViewCommon.const_ValidUser;
 				}
 				if(rdBtnSuspendUser.Checked)
 				{
-					UStatus = 1;
+					UStatus = clsListViewCommon.const_SuspendedUser;
 				}
 				if(rdBtnLockUser.Checked)
 				{
-					UStatus = 2;
+					UStatus = clsListViewCommon.const_LockUser;
 				}
 				Boolean retVal = lobjSQLCommon.SetUserExpiryDate(userCode,status,UStatus,Rperiod);
 				if(retVal.Equals(true))
@@ -1415,15 +1415,15 @@ namespace WinAppConfigAdmin
 				lobjSQLCommon.GenerateConnectionString();
 				if(rdBtnValidUser.Checked)
 				{
-					UStatus = 0;
+					UStatus = clsListViewCommon.const_ValidUser;
 				}
 				if(rdBtnSuspendUser.Checked)
 				{
-					UStatus = 1;
+					UStatus = clsListViewCommon.const_SuspendedUser;
 				}
 				if(rdBtnLockUser.Checked)
 				{
-					UStatus = 2;
+					UStatus = clsListViewCommon.const_LockUser;
 				}
 				Boolean retVal = lobjSQLCommon.SetUserExpiryDate(userCode,status,UStatus,Rperiod);
 				if(retVal.Equals(true))
@@ -1495,7 +1495,7 @@ namespace WinAppConfigAdmin
 			}	
 			
 			lobjSQLCommon.GenerateConnectionString();
-			if (!lobjSQLCommon.UpdateUserStatusInUserMaster(lblUserCode.Text.Trim(), 0)) 
+			if (!lobjSQLCommon.UpdateUserStatusInUserMaster(lblUserCode.Text.Trim(), clsListViewCommon.const_ValidUser)) 
 			{
 				MessageBox.Show("User Activation Failed For User " + lblUserCode.Text.Trim(),sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}

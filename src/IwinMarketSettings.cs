@@ -31,7 +31,7 @@ namespace WinAppConfigAdmin
                     ctlMCXSX.bDMA = objSql.bMCXSX_DMA;
                 }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), sMsgCaption); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, sMsgCaption); }
         }
 
         private void btnSave_Click(object sender, EventArgs e)

@@ -207,8 +207,8 @@ namespace WinAppConfigAdmin
             }
             catch (Exception ex)
             {
-                clsCommonFunction.fnAppendText(clsConstants.sExceptionFileName, "GetMGDBUserCommonSettings : " + ex.Message.ToString());
-                System.Diagnostics.Debug.WriteLine(ex.Message.ToString());
+                clsCommonFunction.fnAppendText(clsConstants.sExceptionFileName, "GetMGDBUserCommonSettings : " + ex.Message);
+                System.Diagnostics.Debug.WriteLine(ex.Message);
                 return false;
             }
         }
@@ -236,8 +236,8 @@ namespace WinAppConfigAdmin
             }
             catch (Exception ex)
             {
-                clsCommonFunction.fnAppendText(clsConstants.sExceptionFileName, "UpdateRecordGetwayCommonSetting : " + ex.Message.ToString());
-                System.Diagnostics.Debug.WriteLine(ex.Message.ToString());
+                clsCommonFunction.fnAppendText(clsConstants.sExceptionFileName, "UpdateRecordGetwayCommonSetting : " + ex.Message);
+                System.Diagnostics.Debug.WriteLine(ex.Message);
                 return false;
             }
         }
@@ -266,7 +266,7 @@ namespace WinAppConfigAdmin
             }
             catch (Exception SQLEx)
             {
-                MessageBox.Show(SQLEx.Message.ToString(), sMsgCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(SQLEx.Message, sMsgCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
             return true;
@@ -364,7 +364,6 @@ namespace WinAppConfigAdmin
                 //Read the User Details
                 while (MGDBReader.Read())
                 {
-                    sUserData = null;
                     sUserData = new string[clsListViewCommon.const_UserList_LstView_Col_Count];
                     // UserList
                     sUserData[clsListViewCommon.const_UserList_LstView_RowNo_IDX] = nCount.ToString();
@@ -384,9 +383,7 @@ namespace WinAppConfigAdmin
                     sUserData[clsListViewCommon.const_UserList_LstView_BcastTimeInterval_IDX] = MGDBReader.GetSqlValue(7).ToString();
                     sUserData[clsListViewCommon.const_UserList_LstView_MoblieNoValidation_IDX] = MGDBReader.GetSqlValue(8).ToString();
                     sUserData[clsListViewCommon.const_UserList_LstView_MobileNo_IDX] = MGDBReader.GetSqlValue(9).ToString();
-                    string sss = MGDBReader.GetSqlValue(10).ToString();
-                    
-                    System.Diagnostics.Debug.WriteLine(sss);
+                    System.Diagnostics.Debug.WriteLine(MGDBReader.GetSqlValue(10).ToString());
                     if (MGDBReader.GetSqlValue(10).ToString().Equals("1979-12-31 23:59:59.000"))
                         sUserData[clsListViewCommon.const_UserList_LstView_ExpiryDate_IDX] = "NA";
                     else
@@ -435,7 +432,7 @@ namespace WinAppConfigAdmin
 
             catch (Exception SQLEx)
             {
-                MessageBox.Show(SQLEx.Message.ToString(), "const_MsgCaption");
+                MessageBox.Show(SQLEx.Message, "const_MsgCaption");
                 return null;
 
             }
@@ -524,7 +521,7 @@ namespace WinAppConfigAdmin
                 }
                 catch (Exception exp)
                 {
-                    MessageBox.Show(exp.Message.ToString());
+                    MessageBox.Show(exp.Message);
                     CloseDBConnection();
                     return false;
                 }
@@ -574,7 +571,7 @@ namespace WinAppConfigAdmin
             }
             catch (Exception SQLEx)
             {
-                MessageBox.Show(SQLEx.Message.ToString());
+                MessageBox.Show(SQLEx.Message);
                 return false;
             }
         }
@@ -603,7 +600,7 @@ namespace WinAppConfigAdmin
             }
             catch (Exception exp)
             {
-                MessageBox.Show(exp.Message.ToString());
+                MessageBox.Show(exp.Message);
                 return false;
             }
         }
@@ -615,15 +612,14 @@ namespace WinAppConfigAdmin
 
                 if (bOpenQueue())
                 {
-                    byte[] msg = new byte[1460];
-                    msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
                     bSendDataToQueue(msg);
                 }
                 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
             return true;
         }
@@ -635,15 +631,14 @@ namespace WinAppConfigAdmin
 
                 if (bOpenQueue())
                 {
-                    byte[] msg = new byte[1460];
-                    msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
                     bSendDataToQueue(msg);
                 }
 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
             return true;
         }
@@ -657,15 +652,14 @@ namespace WinAppConfigAdmin
 
                 if (bOpenQueue())
                 {
-                    byte[] msg = new byte[1460];
-                    msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
                     bSendDataToQueue(msg);
                 }
 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
             return true;
         }
@@ -705,8 +699,7 @@ namespace WinAppConfigAdmin
 
                 if (bOpenQueue())
                 {                    
-                    byte[] msg = new byte[1460];
-                    msg = System.Text.Encoding.ASCII.GetBytes(sGenericMessageNew);
+                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(sGenericMessageNew);
                     if (bSendDataToQueue(msg))
                         sErrMsg = "User Download Send Successfully.";
                     else
@@ -738,8 +731,7 @@ namespace WinAppConfigAdmin
 
             strLogoffMessage += "|";
 
-            byte[] msg = new byte[1460];
-            msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+            byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
 
             if (bOpenQueue())
             {
@@ -954,7 +946,7 @@ namespace WinAppConfigAdmin
                 }
                 SqlCommand oSQLComm = new SqlCommand(strSQL, MGConObjectMGR);
                 oSQLComm.CommandType = CommandType.Text;
-                oSQLComm.Parameters.AddWithValue("@DealerId", Convert.ToString(clsConstants.gnOCDealerId) ?? "");
+                oSQLComm.Parameters.AddWithValue("@DealerId", clsConstants.gnOCDealerId ?? "");
                 DataTable dtDealerMaster = new DataTable();
                 SqlDataAdapter dbAdpUser = new SqlDataAdapter(oSQLComm);
                 dbAdpUser.Fill(dtDealerMaster);
@@ -975,8 +967,7 @@ namespace WinAppConfigAdmin
 
                                 if (bOpenQueue())
                                 {
-                                    byte[] msg = new byte[1460];
-                                    msg = System.Text.Encoding.ASCII.GetBytes(sGenericMessageNew);
+                                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(sGenericMessageNew);
                                     // A failed send ends the run here, and the catch shows why.
                                     if (!bSendDataToQueue(msg))
                                         throw new Exception("Unable To Send User Download For UserId : " + sUserId);
@@ -1012,15 +1003,14 @@ namespace WinAppConfigAdmin
 
                 if (bOpenQueue())
                 {
-                    byte[] msg = new byte[1460];
-                    msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
                     bSendDataToQueue(msg);
                 }
 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
             return true;
         }

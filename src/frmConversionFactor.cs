@@ -343,7 +343,7 @@ namespace WinAppConfigAdmin
 					   	   
 					   // Contains compares exact strings, so a class differing only in letter case
 					   // is not caught, even though the class box forces upper case.
-					   if(combConvClass.Items.Contains(txtConvertClass.Text.ToString().Trim()))
+					   if(combConvClass.Items.Contains(txtConvertClass.Text.Trim()))
 					   {
 						   MessageBox.Show("Conversion Class already exists", "Conversion Factor", MessageBoxButtons.OK ,MessageBoxIcon.Exclamation);
 						   clearFilelds();

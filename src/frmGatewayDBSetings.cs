@@ -22,7 +22,7 @@ namespace WinAppConfigAdmin
                 fnShowUserSettings();
                 fnShowCommonSettings();
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message.ToString(), sMsgCaption); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, sMsgCaption); }
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace WinAppConfigAdmin
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), clsConstants.const_XMLAdmin);
+                MessageBox.Show(ex.Message, clsConstants.const_XMLAdmin);
                 return false;
             }
         }

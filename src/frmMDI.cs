@@ -270,8 +270,8 @@ namespace WinAppConfigAdmin
 		{
 			AssemblyDescriptionAttribute asm;
 			asm = (AssemblyDescriptionAttribute)System.Attribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(AssemblyDescriptionAttribute));
-			clsConstants.const_XMLAdmin = asm.Description.ToString();
-			this.Text=clsConstants.const_XMLAdmin.ToString();
+			clsConstants.const_XMLAdmin = asm.Description;
+			this.Text=clsConstants.const_XMLAdmin;
 			// To Assign Version Number
 			this.Text = this.Text + "  " + "VER : "+ System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 		}

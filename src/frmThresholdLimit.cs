@@ -30,7 +30,7 @@ namespace WinAppConfigAdmin
                 }
                 fnFillcmbThresholdLimit();
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private bool EstablishConnection()
@@ -57,7 +57,7 @@ namespace WinAppConfigAdmin
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -87,7 +87,7 @@ namespace WinAppConfigAdmin
                     cmbThresholdLimit.SelectedIndex = 0;
                 }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         
 
         }
@@ -110,7 +110,7 @@ namespace WinAppConfigAdmin
             }
             catch (Exception ex)
             {
-                MessageBox.Show("fnThresholdLimit :" + ex.Message.ToString());
+                MessageBox.Show("fnThresholdLimit :" + ex.Message);
             }
         }
         
@@ -134,12 +134,12 @@ namespace WinAppConfigAdmin
                 // Text that is not a whole number makes Convert.ToInt64 throw, and the catch
                 // reports it. MaxLength 10 lets "9999999999" through, which fits Int64 and is then
                 // rejected by the range check.
-                if (txtThresholdLimit.Text.ToString() == "")
+                if (txtThresholdLimit.Text == "")
                 {
                     MessageBox.Show("Threshold Limit Must be<= " + clsConstants.nMaxThresholdLimit + " and >= " + clsConstants.nMinThresholdLimit, "ThresholdLimit", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                else if (Convert.ToInt64(txtThresholdLimit.Text.Trim().ToString()) > clsConstants.nMaxThresholdLimit || Convert.ToInt64(txtThresholdLimit.Text.Trim().ToString()) < clsConstants.nMinThresholdLimit)
+                else if (Convert.ToInt64(txtThresholdLimit.Text.Trim()) > clsConstants.nMaxThresholdLimit || Convert.ToInt64(txtThresholdLimit.Text.Trim()) < clsConstants.nMinThresholdLimit)
                 {
                     MessageBox.Show("Threshold Limit Must be <= " + clsConstants.nMaxThresholdLimit + " and >= " + clsConstants.nMinThresholdLimit, "ThresholdLimit", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -152,7 +152,7 @@ namespace WinAppConfigAdmin
                 // With an empty list SelectedItem is null, so this throws and the catch shows the
                 // message.
                 objSqlComm.Parameters.AddWithValue("@UserId", cmbThresholdLimit.SelectedItem.ToString().Trim());
-                objSqlComm.Parameters.AddWithValue("@BytesCount", Convert.ToInt64(txtThresholdLimit.Text.Trim().ToString()));
+                objSqlComm.Parameters.AddWithValue("@BytesCount", Convert.ToInt64(txtThresholdLimit.Text.Trim()));
                 // Stored as text in the current culture's date format and local time.
                 objSqlComm.Parameters.AddWithValue("@UpdatedTime", System.DateTime.Now.ToString());
                 if (objSqlComm.ExecuteNonQuery() > 0)
@@ -169,7 +169,7 @@ namespace WinAppConfigAdmin
             }
             catch (Exception ex)
             {
-                MessageBox.Show("btnSave_Click : " + ex.Message.ToString());
+                MessageBox.Show("btnSave_Click : " + ex.Message);
             }
 
         }
@@ -211,7 +211,7 @@ namespace WinAppConfigAdmin
                     rd.Close();
                 }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         
         private void btnRemove_Click(object sender, EventArgs e)
@@ -237,7 +237,7 @@ namespace WinAppConfigAdmin
                     } 
                 }
             }
-            catch (Exception ex) { MessageBox.Show("btnRemove_Click : " + ex.Message.ToString()); }
+            catch (Exception ex) { MessageBox.Show("btnRemove_Click : " + ex.Message); }
         }
                
     }

@@ -716,7 +716,7 @@ namespace WinAppConfigAdmin
 			}
 			catch(Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(),"Unit Conversion Mapping",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+				MessageBox.Show(ex.Message,"Unit Conversion Mapping",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 			}
 		}
 
@@ -731,7 +731,7 @@ namespace WinAppConfigAdmin
 				ArrayList arrTempList = (ArrayList)htbTempEnum.Value;
 				IEnumerator enumTemp = arrTempList.GetEnumerator();
 				string	strData;
-				string[] arrData = new string[10];
+				string[] arrData;
 				while(enumTemp.MoveNext())
 				{
 					strData = enumTemp.Current.ToString();
@@ -764,7 +764,7 @@ namespace WinAppConfigAdmin
 				ArrayList arrTempList = (ArrayList)htbTempEnum.Value;
 				IEnumerator enumTemp = arrTempList.GetEnumerator();
 				string	strData;
-				string[] arrData = new string[10];
+				string[] arrData;
 				while(enumTemp.MoveNext())
 				{
 					strData = enumTemp.Current.ToString();

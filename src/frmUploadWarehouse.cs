@@ -224,9 +224,8 @@ namespace WinAppConfigAdmin
 			string strSQL;
 
 			string sFullFilePath = txtFilePath.Text;
-			// Placeholder only; every read replaces it with the fields split from the current
-			// line.
-			string[] arrYears ={"","","","",""};
+			// Each read fills it with the fields split from the current line.
+			string[] arrYears;
 
 			if (File.Exists(sFullFilePath) == true)
 			{

@@ -838,7 +838,7 @@ namespace WinAppConfigAdmin
 				if(rdBtnDisabledStatus.Checked) ustat = "and Status = 3";
 				if(rdBtnDeletedStatus.Checked) ustat = "and Status = 4";
 				// txtUCode is forced to upper case; an empty pattern is passed on unchanged.
-				stat = Convert.ToString(txtUCode.Text);
+				stat = txtUCode.Text;
 
 				// The second argument picks the sort order (1 = user code, 2 = last logon time).
 				// The third picks the set (1 = connected users, 2 = all users).
@@ -874,7 +874,7 @@ namespace WinAppConfigAdmin
 						string[] temp= (string[]) rowdata[i];
 						// Column 2 of each row holds the user code; the same index is read back in
 						// lstViewUserList_Click.
-						string userCode=(string) temp[clsListViewCommon.const_UserList_LstView_UserCode_IDX];
+						string userCode=temp[clsListViewCommon.const_UserList_LstView_UserCode_IDX];
 						UserList.Add(userCode);
 					}
 					clsListViewCommon.bfnAddRowData(lstViewUserList,(string []) rowdata[i]);
@@ -883,7 +883,7 @@ namespace WinAppConfigAdmin
 			}
 			catch (Exception Ex) 
 			{
-				MessageBox.Show(Ex.Message.ToString(),sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
+				MessageBox.Show(Ex.Message,sMsgCaption,MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}
 			lblInfo.Text = "";
 		}
@@ -1239,7 +1239,6 @@ namespace WinAppConfigAdmin
 
 		private void lstViewUserList_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			char keypress=e.KeyChar;
 		}
 
 		private void btnSearch_Click(object sender, System.EventArgs e)
@@ -1316,7 +1315,7 @@ namespace WinAppConfigAdmin
 			rdBtnPrepaid.Checked = false;
 			if(rdBtnPostpaid.Checked.Equals(true)) status = false;
 			rdBtnPostpaid.Checked = false;
-			string userCode = lblUserCode.Text.ToString();
+			string userCode = lblUserCode.Text;
 			
 			try
 			{
@@ -1408,7 +1407,7 @@ namespace WinAppConfigAdmin
 			rdBtnPostpaid.Checked = false;
 			// No check is made that a user is selected; an empty code is passed to
 			// SetUserExpiryDate.
-			string userCode = lblUserCode.Text.ToString();
+			string userCode = lblUserCode.Text;
 			
 			try
 			{

@@ -50,7 +50,7 @@ namespace WinAppConfigAdmin
 
         private void btnUpdateOnline_Click(object sender, EventArgs e)
         {
-            // Each control's Tag holds its segment id; every send shows "Message sent Successfully".
+            // Each control's Tag holds its segment id; every send reports whether it was sent.
             foreach (IwinExchange ctlExchange in new IwinExchange[] { ctlNSEEQ, ctlNSEDERV, ctlBSEEQ, ctlBSEDERV, ctlMCX, ctlNCDEX, ctlMCXSX })
             {
                 objSql.UpdateIwinDetailsOnline(ctlExchange.Tag.ToString(), ctlExchange.bDMA, txtGroupId.Text, txtDealerId.Text, txtDealerCode.Text);

@@ -627,11 +627,11 @@ namespace WinAppConfigAdmin
         {
             try
             {
-                string strLogoffMessage = "|64=999|4=OCAdmin|";
+                string strGenericMessage = "|64=999|4=OCAdmin|";
 
                 if (bOpenQueue())
                 {
-                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strGenericMessage);
                     bSendDataToQueue(msg);
                 }
 
@@ -715,23 +715,23 @@ namespace WinAppConfigAdmin
 
         public bool UpdateIwinDetailsOnline(string strsegmentId,bool bDMA, string strGroupId, string strDealerId, string strDealerCode)
         {
-            string strLogoffMessage = String.Empty;
-            strLogoffMessage += "64=908|4=OCAdmin|1=" + strsegmentId.Trim();
+            string strMessage = String.Empty;
+            strMessage += "64=908|4=OCAdmin|1=" + strsegmentId.Trim();
 
-            strLogoffMessage += "|230=";
+            strMessage += "|230=";
             if (bDMA)
-                strLogoffMessage += "1";
+                strMessage += "1";
             else
             {
-                strLogoffMessage += "0";
-                strLogoffMessage += "|396=" + strGroupId.Trim()
+                strMessage += "0";
+                strMessage += "|396=" + strGroupId.Trim()
                                  + "|67=" + strDealerId.Trim()
                                  + "|397=" + strDealerCode.Trim();
             }
 
-            strLogoffMessage += "|";
+            strMessage += "|";
 
-            byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+            byte[] msg = System.Text.Encoding.ASCII.GetBytes(strMessage);
 
             if (bOpenQueue())
             {
@@ -999,11 +999,11 @@ namespace WinAppConfigAdmin
             
             try
             {
-                string strLogoffMessage = "|64=999|4=OCAdmin|998=2";
+                string strGenericMessage = "|64=999|4=OCAdmin|998=2";
 
                 if (bOpenQueue())
                 {
-                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strLogoffMessage);
+                    byte[] msg = System.Text.Encoding.ASCII.GetBytes(strGenericMessage);
                     bSendDataToQueue(msg);
                 }
 

@@ -26,8 +26,8 @@ namespace WinAppConfigAdmin
 		private System.Windows.Forms.MenuItem mnuWarehouselocn;
 		private MenuItem mnuConversionFact;
         private MenuItem mnuConversionClassMap;
-        private MenuItem menuItem2;
-        private MenuItem menuItem1;
+        private MenuItem mnuUserSegmentMapping;
+        private MenuItem mnuThresholdLimit;
 		private System.ComponentModel.IContainer components;
 		public frmMDI()
 		{
@@ -70,10 +70,10 @@ namespace WinAppConfigAdmin
             this.mnuDatabaseUserSettings = new System.Windows.Forms.MenuItem();
             this.mnuConversionFact = new System.Windows.Forms.MenuItem();
             this.mnuConversionClassMap = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
+            this.mnuUserSegmentMapping = new System.Windows.Forms.MenuItem();
             this.mnuUpload = new System.Windows.Forms.MenuItem();
             this.mnuWarehouselocn = new System.Windows.Forms.MenuItem();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.mnuThresholdLimit = new System.Windows.Forms.MenuItem();
             this.SuspendLayout();
             // 
             // mainMenu1
@@ -134,7 +134,7 @@ namespace WinAppConfigAdmin
             this.mnuDatabaseUserSettings,
             this.mnuConversionFact,
             this.mnuConversionClassMap,
-            this.menuItem2});
+            this.mnuUserSegmentMapping});
             this.mnuDatabase.Text = "&Database";
             this.mnuDatabase.Click += new System.EventHandler(this.mnuDatabase_Click);
             // 
@@ -162,18 +162,18 @@ namespace WinAppConfigAdmin
             this.mnuConversionClassMap.Text = "Unit Conversion &Mapping";
             this.mnuConversionClassMap.Click += new System.EventHandler(this.mnuConversionClassMap_Click);
             // 
-            // menuItem2
+            // mnuUserSegmentMapping
             // 
-            this.menuItem2.Index = 4;
-            this.menuItem2.Text = "User Segment Mapping";
-            this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+            this.mnuUserSegmentMapping.Index = 4;
+            this.mnuUserSegmentMapping.Text = "User Segment Mapping";
+            this.mnuUserSegmentMapping.Click += new System.EventHandler(this.mnuUserSegmentMapping_Click);
             // 
             // mnuUpload
             // 
             this.mnuUpload.Index = 2;
             this.mnuUpload.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.mnuWarehouselocn,
-            this.menuItem1});
+            this.mnuThresholdLimit});
             this.mnuUpload.Text = "&Tools";
             // 
             // mnuWarehouselocn
@@ -182,11 +182,11 @@ namespace WinAppConfigAdmin
             this.mnuWarehouselocn.Text = "Upload &Warehouse ";
             this.mnuWarehouselocn.Click += new System.EventHandler(this.mnuWarehouselocn_Click);
             // 
-            // menuItem1
+            // mnuThresholdLimit
             // 
-            this.menuItem1.Index = 1;
-            this.menuItem1.Text = "Threshold&Limit";
-            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click_1);
+            this.mnuThresholdLimit.Index = 1;
+            this.mnuThresholdLimit.Text = "Threshold&Limit";
+            this.mnuThresholdLimit.Click += new System.EventHandler(this.mnuThresholdLimit_Click);
             // 
             // frmMDI
             // 
@@ -330,10 +330,7 @@ namespace WinAppConfigAdmin
 
         }
 
-        /// <summary>
-        /// menuItem2 is the "User Segment Mapping" item under Database.
-        /// </summary>
-        private void menuItem2_Click(object sender, EventArgs e)
+        private void mnuUserSegmentMapping_Click(object sender, EventArgs e)
         {
             IwinMarketSettings frObj = new IwinMarketSettings();
             frObj.MdiParent = this;
@@ -345,10 +342,7 @@ namespace WinAppConfigAdmin
 
         }
 
-        /// <summary>
-        /// This is the handler wired to the "ThresholdLimit" item under Tools.
-        /// </summary>
-        private void menuItem1_Click_1(object sender, EventArgs e)
+        private void mnuThresholdLimit_Click(object sender, EventArgs e)
         {
             frmThresholdLimit frObj = new frmThresholdLimit();
             frObj.MdiParent = this;

@@ -12,7 +12,7 @@ namespace WinAppConfigAdmin
 	{
 		private System.Windows.Forms.GroupBox grbUserDetails;
         private System.Windows.Forms.GroupBox grbSessionInfo;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox grbButtons;
 		private System.Windows.Forms.Button btnClose;
 		private System.Windows.Forms.Button btnRefresh;
 		private System.Windows.Forms.Label lblUserId;
@@ -70,13 +70,13 @@ namespace WinAppConfigAdmin
             this.lblUserCode = new System.Windows.Forms.Label();
             this.grbSessionInfo = new System.Windows.Forms.GroupBox();
             this.gvSessionInfo = new System.Windows.Forms.DataGridView();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.grbButtons = new System.Windows.Forms.GroupBox();
             this.btnRefresh = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.grbUserDetails.SuspendLayout();
             this.grbSessionInfo.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gvSessionInfo)).BeginInit();
-            this.groupBox2.SuspendLayout();
+            this.grbButtons.SuspendLayout();
             this.SuspendLayout();
             // 
             // grbUserDetails
@@ -150,15 +150,15 @@ namespace WinAppConfigAdmin
             this.gvSessionInfo.Size = new System.Drawing.Size(415, 160);
             this.gvSessionInfo.TabIndex = 0;
             // 
-            // groupBox2
+            // grbButtons
             // 
-            this.groupBox2.Controls.Add(this.btnRefresh);
-            this.groupBox2.Controls.Add(this.btnClose);
-            this.groupBox2.Location = new System.Drawing.Point(12, 249);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(430, 47);
-            this.groupBox2.TabIndex = 2;
-            this.groupBox2.TabStop = false;
+            this.grbButtons.Controls.Add(this.btnRefresh);
+            this.grbButtons.Controls.Add(this.btnClose);
+            this.grbButtons.Location = new System.Drawing.Point(12, 249);
+            this.grbButtons.Name = "grbButtons";
+            this.grbButtons.Size = new System.Drawing.Size(430, 47);
+            this.grbButtons.TabIndex = 2;
+            this.grbButtons.TabStop = false;
             // 
             // btnRefresh
             // 
@@ -185,7 +185,7 @@ namespace WinAppConfigAdmin
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(454, 306);
-            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.grbButtons);
             this.Controls.Add(this.grbSessionInfo);
             this.Controls.Add(this.grbUserDetails);
             this.MaximizeBox = false;
@@ -198,7 +198,7 @@ namespace WinAppConfigAdmin
             this.grbUserDetails.PerformLayout();
             this.grbSessionInfo.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gvSessionInfo)).EndInit();
-            this.groupBox2.ResumeLayout(false);
+            this.grbButtons.ResumeLayout(false);
             this.ResumeLayout(false);
 
 		}

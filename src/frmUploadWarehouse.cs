@@ -225,7 +225,7 @@ namespace WinAppConfigAdmin
 
 			string sFullFilePath = txtFilePath.Text;
 			// Each read fills it with the fields split from the current line.
-			string[] arrYears;
+			string[] arrFields;
 
 			if (File.Exists(sFullFilePath) == true)
 			{
@@ -253,18 +253,18 @@ namespace WinAppConfigAdmin
 						if(!deleteDBTables())
 							return;
 						// read the first line containing the warehouse information				
-						arrYears = sFileRecord.Split('|') ;						
+						arrFields = sFileRecord.Split('|') ;						
 						SqlCommand MGCmdExecQuery=new SqlCommand();
 						MGCmdExecQuery.Transaction = MGTransObject;
 						// The first line must hold exactly three pipe-separated fields; any other
 						// count rejects the whole file.
-						if(arrYears.Length==3)
+						if(arrFields.Length==3)
 							{
 								strSQL="exec stp_InsertUpdateWarehouseLocInfo @p0,@p1,@p2";
 								MGCmdExecQuery.Parameters.Clear();
-								MGCmdExecQuery.Parameters.AddWithValue("@p0", arrYears[0]);
-								MGCmdExecQuery.Parameters.AddWithValue("@p1", arrYears[1]);
-								MGCmdExecQuery.Parameters.AddWithValue("@p2", arrYears[2]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p0", arrFields[0]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p1", arrFields[1]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p2", arrFields[2]);
 								MGCmdExecQuery.Connection = MGConObject;
 								MGCmdExecQuery.CommandText = strSQL;
 								MGCmdExecQuery.ExecuteNonQuery();
@@ -290,20 +290,20 @@ namespace WinAppConfigAdmin
 							{
 								break;
 							}
-							arrYears = sFileRecord.Split('|');
+							arrFields = sFileRecord.Split('|');
 							// Detail lines need exactly five fields; other lines are skipped
 							// without a message and are not counted.
-							if(arrYears.Length==5)
+							if(arrFields.Length==5)
 							{
 								// The sixth argument is fixed in the SQL text rather than taken
 								// from the file.
 								strSQL="exec stp_InsertUpdateWarehouseLocDetails  @p0,@p1,@p2,@p3,@p4,64";
 								MGCmdExecQuery.Parameters.Clear();
-								MGCmdExecQuery.Parameters.AddWithValue("@p0", arrYears[0]);
-								MGCmdExecQuery.Parameters.AddWithValue("@p1", arrYears[1]);
-								MGCmdExecQuery.Parameters.AddWithValue("@p2", arrYears[2]);
-								MGCmdExecQuery.Parameters.AddWithValue("@p3", arrYears[3]);
-								MGCmdExecQuery.Parameters.AddWithValue("@p4", arrYears[4]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p0", arrFields[0]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p1", arrFields[1]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p2", arrFields[2]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p3", arrFields[3]);
+								MGCmdExecQuery.Parameters.AddWithValue("@p4", arrFields[4]);
 								MGCmdExecQuery.CommandText = strSQL;
 								MGCmdExecQuery.Connection = MGConObject;
 								MGCmdExecQuery.ExecuteNonQuery();

@@ -25,10 +25,10 @@ namespace WinAppConfigAdmin
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Label lblUserCode;
 		private System.Windows.Forms.Label lblUserCodeCaption;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblSessionIdCaption;
 		private System.Windows.Forms.Label lblSessionId;
 		private System.Windows.Forms.CheckBox chkBoxResetPwd;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label lblBcastModeCaption;
 		private clsSQLCommon lobjSQLCommon = new clsSQLCommon();
 		private System.Windows.Forms.RadioButton rdBtnallusers;
 		private System.Windows.Forms.RadioButton rdBtnconnusers;
@@ -59,14 +59,14 @@ namespace WinAppConfigAdmin
 		private System.Windows.Forms.RadioButton rdBtnPrepaid;
 		private System.Windows.Forms.Button btnRefill;
 		private System.Windows.Forms.Button btnLogoff;
-		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label lblUserIdCaption;
 		private System.Windows.Forms.Label lblUserId;
 		public int getSelectedRow;
 		// The status of the clicked row (0 for a blank status); Update and Refill keep it when no
 		// status radio is checked.
 		private int nUserStatus = 0;
 		private System.Windows.Forms.Button btnActivateUser;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnDownloadUser;
 		private System.Windows.Forms.Button btnSessionInfo;
 		private System.Windows.Forms.Button btnStream;
 		private System.Windows.Forms.Button btnLogoffAll;
@@ -119,7 +119,7 @@ namespace WinAppConfigAdmin
 			this.btnStream = new System.Windows.Forms.Button();
 			this.btnActivateUser = new System.Windows.Forms.Button();
 			this.btnLogoff = new System.Windows.Forms.Button();
-			this.label3 = new System.Windows.Forms.Label();
+			this.lblUserIdCaption = new System.Windows.Forms.Label();
 			this.lblUserId = new System.Windows.Forms.Label();
 			this.grBMobileDetails = new System.Windows.Forms.GroupBox();
 			this.txtRefillPeriod = new System.Windows.Forms.TextBox();
@@ -135,9 +135,9 @@ namespace WinAppConfigAdmin
 			this.rdBtnSuspendUser = new System.Windows.Forms.RadioButton();
 			this.rdBtnValidUser = new System.Windows.Forms.RadioButton();
 			this.chkBoxMobileValid = new System.Windows.Forms.CheckBox();
-			this.label2 = new System.Windows.Forms.Label();
+			this.lblBcastModeCaption = new System.Windows.Forms.Label();
 			this.chkBoxResetPwd = new System.Windows.Forms.CheckBox();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblSessionIdCaption = new System.Windows.Forms.Label();
 			this.lblSessionId = new System.Windows.Forms.Label();
 			this.lblUserCodeCaption = new System.Windows.Forms.Label();
 			this.lblUserCode = new System.Windows.Forms.Label();
@@ -156,7 +156,7 @@ namespace WinAppConfigAdmin
 			this.rdBtnSuspendstatus = new System.Windows.Forms.RadioButton();
 			this.rdBtnActivestatus = new System.Windows.Forms.RadioButton();
 			this.rdBtnallstatus = new System.Windows.Forms.RadioButton();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnDownloadUser = new System.Windows.Forms.Button();
 			this.btnSessionInfo = new System.Windows.Forms.Button();
 			this.btnAllUserDownload = new System.Windows.Forms.Button();
 			this.grBOrderBy.SuspendLayout();
@@ -266,7 +266,7 @@ namespace WinAppConfigAdmin
 			this.grBUserStatusInfo.Controls.Add(this.btnStream);
 			this.grBUserStatusInfo.Controls.Add(this.btnActivateUser);
 			this.grBUserStatusInfo.Controls.Add(this.btnLogoff);
-			this.grBUserStatusInfo.Controls.Add(this.label3);
+			this.grBUserStatusInfo.Controls.Add(this.lblUserIdCaption);
 			this.grBUserStatusInfo.Controls.Add(this.lblUserId);
 			this.grBUserStatusInfo.Controls.Add(this.grBMobileDetails);
 			this.grBUserStatusInfo.Controls.Add(this.cmbBoxBcastMode);
@@ -274,9 +274,9 @@ namespace WinAppConfigAdmin
 			this.grBUserStatusInfo.Controls.Add(this.lblMobileNo);
 			this.grBUserStatusInfo.Controls.Add(this.grpBoxUserStatus);
 			this.grBUserStatusInfo.Controls.Add(this.chkBoxMobileValid);
-			this.grBUserStatusInfo.Controls.Add(this.label2);
+			this.grBUserStatusInfo.Controls.Add(this.lblBcastModeCaption);
 			this.grBUserStatusInfo.Controls.Add(this.chkBoxResetPwd);
-			this.grBUserStatusInfo.Controls.Add(this.label1);
+			this.grBUserStatusInfo.Controls.Add(this.lblSessionIdCaption);
 			this.grBUserStatusInfo.Controls.Add(this.lblSessionId);
 			this.grBUserStatusInfo.Controls.Add(this.lblUserCodeCaption);
 			this.grBUserStatusInfo.Controls.Add(this.lblUserCode);
@@ -306,7 +306,7 @@ namespace WinAppConfigAdmin
 			this.btnStream.Size = new System.Drawing.Size(88, 24);
 			this.btnStream.TabIndex = 15;
 			this.btnStream.Text = "ActiveStream";
-			this.btnStream.Click += new System.EventHandler(this.button2_Click);
+			this.btnStream.Click += new System.EventHandler(this.btnStream_Click);
 			// 
 			// btnActivateUser
 			// 
@@ -326,14 +326,14 @@ namespace WinAppConfigAdmin
 			this.btnLogoff.Text = "Logoff";
 			this.btnLogoff.Click += new System.EventHandler(this.btnLogoff_Click);
 			// 
-			// label3
+			// lblUserIdCaption
 			// 
-			this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.label3.Location = new System.Drawing.Point(11, 25);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(104, 16);
-			this.label3.TabIndex = 0;
-			this.label3.Text = "User Id :";
+			this.lblUserIdCaption.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.lblUserIdCaption.Location = new System.Drawing.Point(11, 25);
+			this.lblUserIdCaption.Name = "lblUserIdCaption";
+			this.lblUserIdCaption.Size = new System.Drawing.Size(104, 16);
+			this.lblUserIdCaption.TabIndex = 0;
+			this.lblUserIdCaption.Text = "User Id :";
 			// 
 			// lblUserId
 			// 
@@ -488,14 +488,14 @@ namespace WinAppConfigAdmin
 			this.chkBoxMobileValid.TabIndex = 12;
 			this.chkBoxMobileValid.Text = "Mobile No Validation";
 			// 
-			// label2
+			// lblBcastModeCaption
 			// 
-			this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.label2.Location = new System.Drawing.Point(12, 108);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(102, 16);
-			this.label2.TabIndex = 6;
-			this.label2.Text = "Broadcast  Mode :";
+			this.lblBcastModeCaption.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.lblBcastModeCaption.Location = new System.Drawing.Point(12, 108);
+			this.lblBcastModeCaption.Name = "lblBcastModeCaption";
+			this.lblBcastModeCaption.Size = new System.Drawing.Size(102, 16);
+			this.lblBcastModeCaption.TabIndex = 6;
+			this.lblBcastModeCaption.Text = "Broadcast  Mode :";
 			// 
 			// chkBoxResetPwd
 			// 
@@ -506,14 +506,14 @@ namespace WinAppConfigAdmin
 			this.chkBoxResetPwd.Text = "Reset the Password";
 			this.chkBoxResetPwd.CheckedChanged += new System.EventHandler(this.chkBoxResetPwd_CheckedChanged);
 			// 
-			// label1
+			// lblSessionIdCaption
 			// 
-			this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.label1.Location = new System.Drawing.Point(12, 79);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(104, 16);
-			this.label1.TabIndex = 4;
-			this.label1.Text = "Session Id :";
+			this.lblSessionIdCaption.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.lblSessionIdCaption.Location = new System.Drawing.Point(12, 79);
+			this.lblSessionIdCaption.Name = "lblSessionIdCaption";
+			this.lblSessionIdCaption.Size = new System.Drawing.Size(104, 16);
+			this.lblSessionIdCaption.TabIndex = 4;
+			this.lblSessionIdCaption.Text = "Session Id :";
 			// 
 			// lblSessionId
 			// 
@@ -689,14 +689,14 @@ namespace WinAppConfigAdmin
 			this.rdBtnallstatus.Text = "All";
 			this.rdBtnallstatus.CheckedChanged += new System.EventHandler(this.rdBtnallstatus_CheckedChanged);
 			// 
-			// button1
+			// btnDownloadUser
 			// 
-			this.button1.Location = new System.Drawing.Point(241, 629);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(104, 24);
-			this.button1.TabIndex = 12;
-			this.button1.Text = "&Download User";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnDownloadUser.Location = new System.Drawing.Point(241, 629);
+			this.btnDownloadUser.Name = "btnDownloadUser";
+			this.btnDownloadUser.Size = new System.Drawing.Size(104, 24);
+			this.btnDownloadUser.TabIndex = 12;
+			this.btnDownloadUser.Text = "&Download User";
+			this.btnDownloadUser.Click += new System.EventHandler(this.btnDownloadUser_Click);
 			// 
 			// btnSessionInfo
 			// 
@@ -722,7 +722,7 @@ namespace WinAppConfigAdmin
 			this.ClientSize = new System.Drawing.Size(904, 681);
 			this.Controls.Add(this.btnAllUserDownload);
 			this.Controls.Add(this.btnSessionInfo);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.btnDownloadUser);
 			this.Controls.Add(this.grStatusBy);
 			this.Controls.Add(this.grSearchBy);
 			this.Controls.Add(this.grUserBy);
@@ -827,39 +827,39 @@ namespace WinAppConfigAdmin
 				this.lstViewUserList.FullRowSelect = true;
 				ArrayList rowdata = null;
 				int count=0;
-				string stat;
-				string ustat="";
-				// Only one status radio can be checked, so ustat holds at most one condition. It
+				string strPattern;
+				string srchStatus="";
+				// Only one status radio can be checked, so srchStatus holds at most one condition. It
 				// is passed as SQL text that starts with "and", so the query it is appended to
 				// must already have a WHERE clause.
-				if(rdBtnActivestatus.Checked) ustat = "and Status = 0";
-				if(rdBtnSuspendstatus.Checked) ustat = "and Status = 1";
-				if(rdBtnLockedstatus.Checked) ustat = "and Status = 2";
-				if(rdBtnDisabledStatus.Checked) ustat = "and Status = 3";
-				if(rdBtnDeletedStatus.Checked) ustat = "and Status = 4";
+				if(rdBtnActivestatus.Checked) srchStatus = "and Status = 0";
+				if(rdBtnSuspendstatus.Checked) srchStatus = "and Status = 1";
+				if(rdBtnLockedstatus.Checked) srchStatus = "and Status = 2";
+				if(rdBtnDisabledStatus.Checked) srchStatus = "and Status = 3";
+				if(rdBtnDeletedStatus.Checked) srchStatus = "and Status = 4";
 				// txtUCode is forced to upper case; an empty pattern is passed on unchanged.
-				stat = txtUCode.Text;
+				strPattern = txtUCode.Text;
 
 				// The second argument picks the sort order (1 = user code, 2 = last logon time).
 				// The third picks the set (1 = connected users, 2 = all users).
 				if(rdBtnUserCode.Checked && rdBtnconnusers.Checked)
 				{
-					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_Usercode, clsSQLCommon.const_conn_users,stat,ustat);
+					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_Usercode, clsSQLCommon.const_conn_users,strPattern,srchStatus);
 				  		
 				}
 				if(rdBtnLastLogonTime.Checked && rdBtnconnusers.Checked)
 				{
-                    rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_LastLogonTime, clsSQLCommon.const_conn_users,stat,ustat);
+                    rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_LastLogonTime, clsSQLCommon.const_conn_users,strPattern,srchStatus);
 				}
 				
 				if(rdBtnUserCode.Checked && rdBtnallusers.Checked)
 				{
-					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_Usercode, clsSQLCommon.const_all_users,stat,ustat);
+					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_Usercode, clsSQLCommon.const_all_users,strPattern,srchStatus);
 						
 				}
 				if(rdBtnLastLogonTime.Checked && rdBtnallusers.Checked)
 				{
-					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_LastLogonTime, clsSQLCommon.const_all_users,stat,ustat);
+					rowdata = lobjSQLCommon.GetUserListRowData(ref count, clsSQLCommon.const_LastLogonTime, clsSQLCommon.const_all_users,strPattern,srchStatus);
 				
 				}
                 // UserList only collects user codes when "Connected Users" is selected, so Logoff
@@ -1505,7 +1505,7 @@ namespace WinAppConfigAdmin
 			}
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnDownloadUser_Click(object sender, System.EventArgs e)
 		{
 			frmUserDownload frmUDwn = new frmUserDownload();
 			frmUDwn.ShowDialog();
@@ -1592,7 +1592,7 @@ namespace WinAppConfigAdmin
 			return oRetTable;
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void btnStream_Click(object sender, System.EventArgs e)
 		{
 			if(lblUserId.Text.Trim() == string.Empty)
 			{

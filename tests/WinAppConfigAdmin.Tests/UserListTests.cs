@@ -9,7 +9,7 @@ using Xunit;
 namespace WinAppConfigAdmin.Tests
 {
 	/// <summary>
-	/// Database > User List: each job on users (UserId p+letter, UserCode that + "C"), sessions and
+	/// Database > User List: each action on users (UserId p+letter, UserCode that + "C"), sessions and
 	/// dealers the test inserts and deletes.
 	/// </summary>
 	public class UserListTests : IDisposable
@@ -286,7 +286,7 @@ namespace WinAppConfigAdmin.Tests
 				frmDown.Close();
 			};
 			oTimer.Start();
-			List<string> lstMessages = Click(frm, "button1");
+			List<string> lstMessages = Click(frm, "btnDownloadUser");
 			oTimer.Dispose();
 			Assert.Equal(new[] { "User Download Send Successfully.", "User Not Found in Manager Dealer Master. GroupId : " + p + "G UserId : " + p + "X", "", "" }, lstLabels);
 			Assert.Equal(new[] { "Please Enter Valid Group Id", "Please Enter Valid User Id" }, lstMessages.Where(m => !m.StartsWith("Do you want")));
